@@ -1,0 +1,80 @@
+using System;
+using Commons.Enums;
+using ElreTo.AbstractClasses;
+
+/// <summary>
+/// Writes the same on/off value to both the registry setting and the Firefox preference.
+/// </summary>
+class ChromeCombinedSetting : AgsTaskBase
+{
+    protected ChromeCombinedSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
+
+    public ChromeCombinedSetting (Int16 aStatus) : base(AgsActions.GAutocomplete, aStatus) { }
+
+    public override void ApplySetting()
+    {
+        try
+        {
+            if (status == GetSettingValue()) //odporucane nastavenie - je ziadane
+            {
+                RaiseCompleted();
+                return;
+            }
+
+            switch (status)
+            {
+                case 0:
+                    UserRegistrySettings.WriteSetting(StringDecoder.DecodeString(-703836463), 0);
+                    FirefoxSettings.SetEnabled(StringDecoder.DecodeString(-703836508), false);
+                    break;
+                case 1:
+                    UserRegistrySettings.WriteSetting(StringDecoder.DecodeString(-703836463), 1);
+                    FirefoxSettings.SetEnabled(StringDecoder.DecodeString(-703836508), true);
+                    break;
+            }
+
+            RaiseCompleted();
+        }
+        catch (Exception e)
+        {
+            AbstractAgsTask.HandleException(e);
+        }
+    }
+
+    public override Int16 GetSettingValue()
+    {
+        Int16 value1, value2;
+        Int16 value3 = 1;
+
+        value1 = GetFlagState();
+        value2 = GetValueState();
+
+        // Reports 0 only when both sources are off; either one on gives 1.
+        if (value1 == 0 && value2 == 0)
+            value3 = 0;
+        
+        return value3;
+    }
+
+    public Int16 GetFlagState()
+    {
+        return (Int16)(FirefoxSettings.IsEnabled(StringDecoder.DecodeString(-703836508)) ? 1 : 0);
+    }
+
+    /// <summary>
+    /// Registry values other than the three recognized ones count as 0. If ReadSetting returns
+    /// null, the Equals call throws.
+    /// </summary>
+    public Int16 GetValueState()
+    {
+        String value = UserRegistrySettings.ReadSetting(StringDecoder.DecodeString(-703836463));
+
+        if (value.Equals(StringDecoder.DecodeString(-703836523)))
+            return 0;
+
+        if (value.Equals(StringDecoder.DecodeString(-703836576)))
+            return 1;
+
+        return (Int16)(value.Equals(StringDecoder.DecodeString(-703837376)) ? 1 : 0);
+    }
+}

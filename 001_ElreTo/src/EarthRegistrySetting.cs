@@ -1,0 +1,75 @@
+using System;
+
+using Microsoft.Win32;
+using Commons.Enums;
+using ElreTo;
+using ElreTo.AbstractClasses;
+
+/// <summary>
+/// Toggles a string registry value between two stored strings. Only the status-0 string reads back
+/// as 0.
+/// </summary>
+class EarthRegistrySetting : AgsTaskBase
+{
+    protected EarthRegistrySetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
+
+    public EarthRegistrySetting(Int16 aStatus) : base(AgsActions.GDesktopAlbert, aStatus) { }
+
+    public override void ApplySetting()
+    {
+        try
+        {
+            RegistryKey key;
+
+            lock (AgsDataManager.GEarthSyncLock)
+            {
+                if (status == GetSettingValue()) //odporucane nastavenie - je ziadane
+                {
+                    RaiseCompleted();
+                    return;
+                }
+
+                key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730), true);
+
+                // A missing key returns without raising completion, while still holding no
+                // changes.
+                if (key == null) return;
+
+                switch (status)
+                {
+                    case 0:
+                        key.SetValue(StringDecoder.DecodeString(-703837818), StringDecoder.DecodeString(-703837803));
+                        break;
+                    case 1:
+                        key.SetValue(StringDecoder.DecodeString(-703837818), StringDecoder.DecodeString(-703837855));
+                        break;
+                }
+
+                RaiseCompleted();
+            }
+        }
+        catch (Exception e)
+        {
+            AbstractAgsTask.HandleException(e);
+        }
+    }
+
+    public override Int16 GetSettingValue()
+    {
+        RegistryKey key;
+        Object value;
+        String value2;
+
+        key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730));
+
+        // A missing key or value reads as 0, the same as the status-0 string.
+        if (key == null) return (Int16)0;
+
+        value = key.GetValue(StringDecoder.DecodeString(-703837818));
+        if (value == null) return (Int16)0;
+
+        value2 = value.ToString();
+
+        return (Int16)(value2.Equals(StringDecoder.DecodeString(-703837803)) ? 0 : 1);
+    }
+}

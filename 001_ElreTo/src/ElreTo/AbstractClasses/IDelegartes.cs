@@ -1,0 +1,9 @@
+using Commons.Enums;
+
+namespace ElreTo.AbstractClasses {
+    /// <summary>
+    /// Same payload as DelSettingStatusChanged, with the action first.
+    /// </summary>
+    public delegate void DelAgsTaskStatusChanged(AgsActions actionType, FeatureStatusType status, short currentStaus,
+        short presetStatus);
+}

@@ -1,0 +1,103 @@
+using System;
+using Microsoft.Win32;
+using Commons.Enums;
+using ElreTo.AbstractClasses;
+using ElreTo.Helper;
+
+/// <summary>
+/// Status 0 points .pdf at the fixed ProgId; 1 restores the ProgId saved earlier or, if none was
+/// saved, the default one.
+/// </summary>
+class SearchProviderSetting : AgsTaskBase
+{
+    public SearchProviderSetting(Int16 aStatus) : base(AgsActions.GAlwaysOpenPDF, aStatus) { }
+
+    public override void ApplySetting()
+    {
+        try
+        {
+            RegistryKey key;
+
+            RaiseStarted();
+
+            if (status == GetSettingValue()) //odporucane nastavenie - je ziadane
+            {
+                RaiseCompleted();
+                return;
+            }
+
+            key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice", true);
+
+            // If the UserChoice key is missing, the task returns without completion.
+            if (key == null) return;
+
+            switch (status)
+            {
+                case 0:
+                    // The current ProgId is saved only when it differs from the fixed one, so a
+                    // second switch doesn't overwrite the value to restore.
+                    if (GetSettingValue() == 1) saveRegValues();
+                    key.SetValue("ProgId", "AcroExch.Document.DC", RegistryValueKind.String);
+                    break;
+                case 1:
+                    String oldValue = loadRegValues();
+                    key.SetValue("ProgId", oldValue, RegistryValueKind.String);
+                    break;
+            }
+
+            RaiseCompleted();
+        }
+        catch (Exception e)
+        {
+            AbstractAgsTask.HandleException(e);
+        }
+    }
+
+    private static void saveRegValues()
+    {
+        RegistryKey key;
+        Object value;
+        String value2;
+
+        key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
+
+        if (key == null) return;
+
+        value = key.GetValue("ProgId");
+        if (value == null) return;
+
+        value2 = value.ToString();
+
+        PreferencesManager.SettingsKeeper.SetEntry(StringDecoder.DecodeString(-703837580), value2);
+    }
+
+    private static String loadRegValues()
+    {
+        AbSettingsKeeper.SettingEntry se;
+
+        se = PreferencesManager.SettingsKeeper.GetEntry(StringDecoder.DecodeString(-703837580));
+        if (se != null) return se.Value;
+
+        // Used when nothing was saved, so status 1 always writes some ProgId.
+        return @"Applications\AcroRd32.exe";
+    }
+
+    public override Int16 GetSettingValue()
+    {
+        RegistryKey key;
+        Object value;
+        String value2;
+
+        key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
+
+        if (key == null) return (Int16)0;
+
+        value = key.GetValue("ProgId");
+        if (value == null) return (Int16)0;
+
+        value2 = value.ToString();
+
+        // A missing key or value counts as 0, the same as the fixed ProgId.
+        return (Int16)(value2.Equals("AcroExch.Document.DC") ? 0 : 1);
+    }
+}

@@ -1,0 +1,7 @@
+namespace CleanupPlugin.GUI.UserControls
+{
+    /// <summary>
+    /// Reports a status change; isOk carries the new state.
+    /// </summary>
+    public delegate void d_StausChanged(bool isOk);
+}
