@@ -396,8 +396,8 @@ namespace StaticPlistConverter2
             {
                 Error("Unexpected size for integer: " + size);
             }
-            // Only sizes 0 to 3 are accepted, giving 1, 2, 4 or 8 big-endian bytes. One-byte
-            // values are unsigned and the wider ones are signed.
+            // Only sizes 0 to 3 are accepted, giving 1, 2, 4 or 8 big-endian bytes. Values of 1, 2
+            // and 4 bytes are unsigned and 8-byte values are signed.
             int length = 1 << size; // 2^size
             byte[] val = new byte[length];
             inStream.Read(val, 0, length);
@@ -408,11 +408,11 @@ namespace StaticPlistConverter2
             }
             else if (size == 1)
             {
-                amount = (long)XBitConverter.ToInt16(val, 0, false);
+                amount = (long)XBitConverter.ToUInt16(val, 0, false);
             }
             else if (size == 2)
             {
-                amount = (long)XBitConverter.ToInt32(val, 0, false);
+                amount = (long)(uint)XBitConverter.ToInt32(val, 0, false);
             }
             else if (size == 3)
             {
