@@ -1,0 +1,10 @@
+namespace Ags.Commons
+{
+    public static class Constants
+    {
+        public static string ApplicationName
+        {
+            get { return "AntiBrowserSpy"; }
+        }
+    }
+}
