@@ -69,9 +69,9 @@ namespace PluginManager
                         // becomes "C:\\x\\FooPlugin".
                         string f = dllFile.Substring(0, dllFile.Length - 4);
 
-                        // LastIndexOf returns -1 when there is no backslash, so the name then
+                        // LastIndexOf returns -1 when there is no path separator, so the name then
                         // starts at index zero.
-                        int startOfName = f.LastIndexOf("\\") + 1;
+                        int startOfName = f.LastIndexOf(Path.DirectorySeparatorChar) + 1;
 
                         // The bare file name is used as the assembly name, so loading resolves by
                         // name and not by the scanned path.

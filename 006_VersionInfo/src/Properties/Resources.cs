@@ -1,0 +1,10 @@
+namespace VersionInfo.Properties
+{
+    internal static class Resources
+    {
+        internal static string NotAvailable
+        {
+            get { return "Not available"; }
+        }
+    }
+}
