@@ -14,7 +14,7 @@ namespace CleanupPlugin
     /// Plugin entry for cleanup. Supplies the scheduling options and forwards the plugin-selected
     /// event.
     /// </summary>
-    public class Plugin : PluginManager.Interfaces.IGenericPlugin, IComparable
+    public class PluginEntry : PluginManager.Interfaces.IGenericPlugin, IComparable
     {
         private List<SchedulingOption> schedulingOptionsList;
 
@@ -23,7 +23,7 @@ namespace CleanupPlugin
         /// </summary>
         private readonly string pluginDisplayedName = StaticLanguageManager.language.GetEntry("MENU_CLEANUP");
 
-        public Plugin()
+        public PluginEntry()
         {
             try
             {
@@ -126,7 +126,7 @@ namespace CleanupPlugin
             Browser netscape = new Browser(BrowserType.NetscapeNavigator);
             Browser safari = new Browser(BrowserType.Safari);
             Browser opera = new Browser(BrowserType.Opera);
-            Browser chrome = new Browser(BrowserType.Chrome);
+            Browser chrome = new Browser(BrowserType.GoogleChrome);
             Browser seaMonkey = new Browser(BrowserType.SeaMonkey);
             Browser maxthon = new Browser(BrowserType.Maxthon);
             // Stands in for options that do not depend on a browser, such as Flash and

@@ -28,7 +28,7 @@ namespace AbCookiesLib
         private static readonly Regex YoutubeHost =
             new Regex(@"^(.*\.)?(youtube\.com|youtube-nocookie\.com|ytimg\.com)$", RegexOptions.IgnoreCase);
 
-        private class CookieStore
+        public class CookieStore
         {
             public BrowserType Type;
             public string Name;
@@ -150,7 +150,7 @@ namespace AbCookiesLib
         /// <summary>
         /// The (host, name) of the store's cookies that match.
         /// </summary>
-        private static List<string[]> ReadCookies(SqliteConnection connection, CookieStore store, Func<string, string, bool> match)
+        public static List<string[]> ReadCookies(SqliteConnection connection, CookieStore store, Func<string, string, bool> match)
         {
             var cookies = new List<string[]>();
             using (var command = new SqliteCommand("SELECT " + store.HostColumn + ", name FROM " + store.Table, connection))
