@@ -18,7 +18,7 @@ sealed class BrowserCacheTask : AgsTaskBase
     /// constructor
     /// </summary>
     public BrowserCacheTask(short status)
-        : base(AgsActions.gch_cleanup_cache, status)
+        : base(AgsActions.ChromeCache, status)
     {
     }
 

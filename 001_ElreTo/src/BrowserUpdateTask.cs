@@ -18,7 +18,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
     }
 
     public BrowserUpdateTask(short status)
-        : base(AgsActions.gupdate_mode_silent_mac, status)
+        : base(AgsActions.BrowserUpdate, status)
     {
     }
 
@@ -58,8 +58,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
     static private void Enable()
     {
         Process run = new Process();
-        // rst.exe is started without waiting for it, so RaiseCompleted can fire before the change
-        // is actually made.
+        // rst.exe is awaited (at most 1.5 s), so RaiseCompleted reads back the change it made.
         run.StartInfo.FileName = Application.StartupPath + "\\rst.exe";
         run.StartInfo.Arguments = "user GSU M-SM";
 
@@ -68,6 +67,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
         try
         {
             run.Start();
+            run.WaitForExit(1500);
         }
         catch (Exception e)
         {
@@ -87,6 +87,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
         try
         {
             run.Start();
+            run.WaitForExit(1500);
         }
         catch (Exception e)
         {
@@ -123,6 +124,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
         }
 
         Object preFered = gupKey.GetValue("CD");
+        gupKey.Close();
 
         if (preFered == null)
         {

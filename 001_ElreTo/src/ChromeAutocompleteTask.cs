@@ -12,7 +12,7 @@ sealed class ChromeAutocompleteTask:AgsTaskBase
     {
     }
 
-    public ChromeAutocompleteTask(short status):base(AgsActions.ChromePreserveAutoSuggect, status)
+    public ChromeAutocompleteTask(short status):base(AgsActions.ChromeAutocomplete, status)
     {
     }
     #endregion

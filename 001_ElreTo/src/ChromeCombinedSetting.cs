@@ -9,7 +9,7 @@ class ChromeCombinedSetting : AgsTaskBase
 {
     protected ChromeCombinedSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public ChromeCombinedSetting (Int16 aStatus) : base(AgsActions.GAutocomplete, aStatus) { }
+    public ChromeCombinedSetting (Int16 aStatus) : base(AgsActions.ToolbarCombinedSetting, aStatus) { }
 
     public override void ApplySetting()
     {

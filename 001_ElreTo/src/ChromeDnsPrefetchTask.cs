@@ -15,7 +15,7 @@ sealed class ChromeDnsPrefetchTask : AgsTaskBase
     {
     }
     public ChromeDnsPrefetchTask(short status)
-        :base(AgsActions.ChromeDnsPrefetch, status)
+        :base(AgsActions.DisableChromeDNSPrefetch, status)
     {
     }
 
@@ -64,7 +64,7 @@ sealed class ChromeDnsPrefetchTask : AgsTaskBase
         if (BrowserFinder.IsBrowserIgnored(BrowserType.GoogleChrome) ||
             BrowserFinder.IsBrowserRunning(BrowserType.GoogleChrome))
         {
-            return PreferencesManager.LoadPreference(AgsActions.ChromeDnsPrefetch);
+            return PreferencesManager.LoadPreference(AgsActions.DisableChromeDNSPrefetch);
         }
         var enabled = StaticDataManager.IsFeatureEnabled(BrowserType.GoogleChrome,
                                                          BrowserFeature.DisableDnsPrefetch);

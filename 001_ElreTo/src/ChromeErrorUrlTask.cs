@@ -15,7 +15,7 @@ sealed class ChromeErrorUrlTask : AgsTaskBase
     }
 
     public ChromeErrorUrlTask(short status)
-        : base(AgsActions.gch_error_url_transfer, status)
+        : base(AgsActions.ChromeErrorUrl, status)
     {
     }
 

@@ -12,7 +12,7 @@ class ChromeIdCleanerSetting : AgsTaskBase
 {
     protected ChromeIdCleanerSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public ChromeIdCleanerSetting(Int16 aStatus) : base(AgsActions.GChromeIdCleaner, aStatus) { }
+    public ChromeIdCleanerSetting(Int16 aStatus) : base(AgsActions.ChromeIdCleaner, aStatus) { }
 
     public override void ApplySetting()
     {

@@ -12,7 +12,7 @@ class ChromePasswordSetting : AgsTaskBase
 {
     protected ChromePasswordSetting(AgsActions aType, Int16 aStatus): base (aType, aStatus) { }
 
-    public ChromePasswordSetting(Int16 aStatus) : base(AgsActions.GChromeRememberPassword, aStatus) { }
+    public ChromePasswordSetting(Int16 aStatus) : base(AgsActions.ChromePasswords, aStatus) { }
 
     public override void ApplySetting()
     {

@@ -13,7 +13,7 @@ sealed class ChromePhishingTask : AgsTaskBase
     }
 
     public ChromePhishingTask(short status)
-        : base(AgsActions.chrome_safebrowsing, status)
+        : base(AgsActions.ChromePhishing, status)
     {
     }
 

@@ -11,7 +11,7 @@ class ChromeStatisticsSetting : AgsTaskBase
 {
     protected ChromeStatisticsSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public ChromeStatisticsSetting(Int16 aStatus) : base(AgsActions.GChromeStatistics, aStatus) { }
+    public ChromeStatisticsSetting(Int16 aStatus) : base(AgsActions.ChromeStatistics, aStatus) { }
 
     public override void ApplySetting()
     {

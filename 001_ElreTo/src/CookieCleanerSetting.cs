@@ -18,7 +18,7 @@ class CookieCleanerSetting : AgsTaskBase
 {
     protected CookieCleanerSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public CookieCleanerSetting(Int16 aStatus): base(AgsActions.GCookiesHelper, aStatus) { }
+    public CookieCleanerSetting(Int16 aStatus): base(AgsActions.TrackingCookies, aStatus) { }
     /// <summary>
     /// Serializes cookie reads so the found-cookies event is raised for one scan at a time.
     /// </summary>

@@ -58,7 +58,7 @@ sealed class CookieManagementTask : AgsTaskBase
     /// constructor
     /// </summary>
     public CookieManagementTask(short status)
-        : base(AgsActions.cookie_cleanup, status)
+        : base(AgsActions.ManageChromeCookies, status)
     {
     }
 
@@ -100,7 +100,7 @@ sealed class CookieManagementTask : AgsTaskBase
                         break;
 
                     case 5:
-                        CookieDataManager.DeleteCookies(null, BrowserTypeFinder.BrowserType.CHROME);
+                        CookieDataManager.DeleteCookies(null, BrowserTypeFinder.BrowserType.GoogleChrome);
                         break;
 
                     default:
@@ -151,7 +151,7 @@ sealed class CookieManagementTask : AgsTaskBase
                                     }
                                 };
                             deleteManagerForm.CookieNameMapping = cookieNameMapping;
-                            deleteManagerForm.SelectedBrowserType = BrowserTypeFinder.BrowserType.CHROME;
+                            deleteManagerForm.SelectedBrowserType = BrowserTypeFinder.BrowserType.GoogleChrome;
 
                             isInitialized = true;
                         }
@@ -160,10 +160,10 @@ sealed class CookieManagementTask : AgsTaskBase
                         // cookieChanged value instead.
                         if (!deleteManagerForm.Visible)
                         {
-                            deleteManagerForm.SelectedBrowserType = BrowserTypeFinder.BrowserType.CHROME;
-                            List<CookieListItem> cookiesWithNotExistingOpenLinks = CookieDataManager.RefreshAndGetCookieLists(BrowserTypeFinder.BrowserType.CHROME);
+                            deleteManagerForm.SelectedBrowserType = BrowserTypeFinder.BrowserType.GoogleChrome;
+                            List<CookieListItem> cookiesWithNotExistingOpenLinks = CookieDataManager.RefreshAndGetCookieLists(BrowserTypeFinder.BrowserType.GoogleChrome);
                             cookieChanged = cookiesWithNotExistingOpenLinks.Count > 0;
-                            CookieDataManager.DeleteNonExistantProtectedCookies(m_cookiesToBeInitiallyRestored, m_cookiesToBeRestored, BrowserTypeFinder.BrowserType.CHROME);
+                            CookieDataManager.DeleteNonExistantProtectedCookies(m_cookiesToBeInitiallyRestored, m_cookiesToBeRestored, BrowserTypeFinder.BrowserType.GoogleChrome);
                         }
 
                         // get result

@@ -12,7 +12,7 @@ class DesktopSyncSetting : AgsTaskBase
 {
     protected DesktopSyncSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public DesktopSyncSetting(Int16 aStatus) : base(AgsActions.GConsistentLSP, aStatus) { }
+    public DesktopSyncSetting(Int16 aStatus) : base(AgsActions.DesktopSyncSettings, aStatus) { }
 
     public override void ApplySetting()
     {

@@ -17,7 +17,7 @@ sealed class DownloadCleanupTask : AgsTaskBase
     /// constructor
     /// </summary>
     public DownloadCleanupTask(short status)
-        : base(AgsActions.gch_cleanup_download, status)
+        : base(AgsActions.ChromeDownloads, status)
     {
     }
 

@@ -25,7 +25,7 @@ sealed class EarthCacheTask : AgsTaskBase
     }
 
     public EarthCacheTask(short status)
-        : base(AgsActions.earth_cleanup, status)
+        : base(AgsActions.EarthCache, status)
     {
     }
 

@@ -13,7 +13,7 @@ class EarthRegistrySetting : AgsTaskBase
 {
     protected EarthRegistrySetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public EarthRegistrySetting(Int16 aStatus) : base(AgsActions.GDesktopAlbert, aStatus) { }
+    public EarthRegistrySetting(Int16 aStatus) : base(AgsActions.EarthRegistry, aStatus) { }
 
     public override void ApplySetting()
     {

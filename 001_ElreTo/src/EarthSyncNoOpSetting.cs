@@ -10,7 +10,7 @@ class EarthSyncNoOpSetting : AgsTaskBase
 {
     protected EarthSyncNoOpSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public EarthSyncNoOpSetting(Int16 aStatus) : base(AgsActions.GEarthSync, aStatus) { }
+    public EarthSyncNoOpSetting(Int16 aStatus) : base(AgsActions.EarthSync, aStatus) { }
 
     public override void ApplySetting()
     {

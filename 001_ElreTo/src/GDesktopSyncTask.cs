@@ -15,7 +15,7 @@ sealed class GDesktopSyncTask : AgsTaskBase
     {
     }
 
-    public GDesktopSyncTask(short status):base(AgsActions.Sidebar,status)
+    public GDesktopSyncTask(short status):base(AgsActions.DesktopSync,status)
     { }
     
     #endregion

@@ -11,7 +11,7 @@ using ElreTo.AbstractClasses;
 sealed class GoogleDesktopStatusTask : AgsTaskBase
 {
     public GoogleDesktopStatusTask(short status)
-        : base(AgsActions.gdesktop_productivity_ssd, status)
+        : base(AgsActions.DesktopStatus, status)
     {
     }
 

@@ -15,7 +15,7 @@ sealed class GoogleDesktopTask : AgsTaskBase
     }
 
     public GoogleDesktopTask(short status)
-        : base(AgsActions.gdesktop_installed, status)
+        : base(AgsActions.GoogleDesktop, status)
     {
     }
 

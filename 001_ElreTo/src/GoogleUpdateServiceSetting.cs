@@ -13,7 +13,7 @@ class GoogleUpdateServiceSetting : AgsTaskBase
 {
     protected GoogleUpdateServiceSetting(AgsActions aType, Int16 aStatus): base (aType, aStatus) { }
 
-    public GoogleUpdateServiceSetting (Int16 aStatus) : base(AgsActions.GUpdate, aStatus) { }
+    public GoogleUpdateServiceSetting (Int16 aStatus) : base(AgsActions.UpdateService, aStatus) { }
 
     public override void ApplySetting()
     {

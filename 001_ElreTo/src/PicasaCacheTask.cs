@@ -23,7 +23,7 @@ sealed class PicasaCacheTask : AgsTaskBase
     }
 
     public PicasaCacheTask(short status)
-        : base(AgsActions.picasa_cache, status)
+        : base(AgsActions.PicasaCache, status)
     {
     }
 

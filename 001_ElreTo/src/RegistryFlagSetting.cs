@@ -10,7 +10,7 @@ class RegistryFlagSetting : AgsTaskBase
 {
     public RegistryFlagSetting(AgsActions aType, Int16 aStatus): base (aType, aStatus) { }
 
-    public RegistryFlagSetting(Int16 aStatus) : base(AgsActions.GChromeLimitedEntropyMode, aStatus) { }
+    public RegistryFlagSetting(Int16 aStatus) : base(AgsActions.PicasaRegistryFlag, aStatus) { }
 
     public override void ApplySetting()
     {

@@ -10,7 +10,7 @@ using ElreTo.Helper;
 /// </summary>
 class SearchProviderSetting : AgsTaskBase
 {
-    public SearchProviderSetting(Int16 aStatus) : base(AgsActions.GAlwaysOpenPDF, aStatus) { }
+    public SearchProviderSetting(Int16 aStatus) : base(AgsActions.DesktopSearchProvider, aStatus) { }
 
     public override void ApplySetting()
     {

@@ -20,7 +20,7 @@ sealed class ToolbarPreferenceTask : AgsTaskBase
     /// constructor
     /// </summary>
     public ToolbarPreferenceTask(short status)
-        : base(AgsActions.toolbar_mydockfinder, status)
+        : base(AgsActions.ToolbarPreference, status)
     {
     }
 

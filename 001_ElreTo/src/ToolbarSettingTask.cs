@@ -19,7 +19,7 @@ sealed class ToolbarSettingTask : AgsTaskBase
     /// constructor
     /// </summary>
     public ToolbarSettingTask(short status)
-        : base(AgsActions.toolbar_gdesktopsearchbar, status)
+        : base(AgsActions.ToolbarSetting, status)
     {
     }
 

@@ -12,7 +12,7 @@ sealed class ToolbarSyncTask : AgsTaskBase
     }
 
     public ToolbarSyncTask(short status)
-        :base(AgsActions.TurboSpeed, status)
+        :base(AgsActions.ToolbarSync, status)
     {
 
     }

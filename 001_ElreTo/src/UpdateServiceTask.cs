@@ -18,7 +18,7 @@ sealed class UpdateServiceTask : AgsTaskBase
     }
 
     public UpdateServiceTask(short status)
-        : base(AgsActions.gupdate_mode_silent, status)
+        : base(AgsActions.UpdateServiceState, status)
     {
     }
 
@@ -60,8 +60,8 @@ sealed class UpdateServiceTask : AgsTaskBase
     {
         Process run = new Process();
         run.StartInfo.FileName = Application.StartupPath + "\\rst.exe";
-        // The helper runs in the background and is not awaited, and a failure to start it is only
-        // logged.
+        // The helper is awaited (at most 1.5 s) so the change is read back, and a failure to start
+        // it is only logged.
         run.StartInfo.Arguments = "user GSU M-S";
 
         run.StartInfo.CreateNoWindow = true;
@@ -69,6 +69,7 @@ sealed class UpdateServiceTask : AgsTaskBase
         try
         {
             run.Start();
+            run.WaitForExit(1500);
         }
         catch (Exception e)
         {
@@ -87,6 +88,7 @@ sealed class UpdateServiceTask : AgsTaskBase
         try
         {
             run.Start();
+            run.WaitForExit(1500);
         }
         catch (Exception e)
         {
@@ -109,6 +111,7 @@ sealed class UpdateServiceTask : AgsTaskBase
             }
 
             Object preFered = gupKey.GetValue("PCD");
+            gupKey.Close();
 
             if (preFered == null)
             {

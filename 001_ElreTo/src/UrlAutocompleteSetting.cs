@@ -11,7 +11,7 @@ class UrlAutocompleteSetting : AgsTaskBase
 {
     protected UrlAutocompleteSetting(AgsActions aType, Int16 aStatus): base (aType, aStatus) { }
 
-    public UrlAutocompleteSetting(Int16 aStatus) : base(AgsActions.GChromeAutocomplete, aStatus) { }
+    public UrlAutocompleteSetting(Int16 aStatus) : base(AgsActions.ChromeUrlAutocomplete, aStatus) { }
 
     public override void ApplySetting()
     {

@@ -24,7 +24,7 @@ sealed class YoutubeCookieTask : AgsTaskBase
     /// constructor
     /// </summary>
     public YoutubeCookieTask(short status)
-        : base(AgsActions.youtube_cleanup, status)
+        : base(AgsActions.YoutubeCookies, status)
     {
     }
 

@@ -50,7 +50,7 @@ namespace ElreTo.Helper
                     // everyone who holds it.
                     if (!hasHandledBrowserExemption &&
                         Commons.DataManager.BrowserTypeFinder.BrowserFinder.IsBrowserIgnored(
-                            Commons.DataManager.BrowserTypeFinder.BrowserType.GOOGLE_CHROME))
+                            Commons.DataManager.BrowserTypeFinder.BrowserType.GoogleChrome))
                     {
                         if (installedGoogleApplications.Contains(GoogleApplicationType.CHROME))
                         {
@@ -66,7 +66,7 @@ namespace ElreTo.Helper
                 installedGoogleApplications = AddInstalledGoogleApplications();
                 if (!hasHandledBrowserExemption &&
                     Commons.DataManager.BrowserTypeFinder.BrowserFinder.IsBrowserIgnored(
-                        Commons.DataManager.BrowserTypeFinder.BrowserType.GOOGLE_CHROME))
+                        Commons.DataManager.BrowserTypeFinder.BrowserType.GoogleChrome))
                 {
                     if (installedGoogleApplications.Contains(GoogleApplicationType.CHROME))
                     {
@@ -163,7 +163,7 @@ namespace ElreTo.Helper
             try
             {
                 // The file scan runs only when at least one Firefox install is found.
-                if (!Commons.DataManager.BrowserTypeFinder.BrowserFinder.IsBrowserVersionInstalled(Commons.DataManager.BrowserTypeFinder.BrowserType.FIREFOX)
+                if (!Commons.DataManager.BrowserTypeFinder.BrowserFinder.IsBrowserVersionInstalled(Commons.DataManager.BrowserTypeFinder.BrowserType.Firefox)
                     && !Commons.DataManager.BrowserTypeFinder.BrowserFinder.IsBrowserVersionInstalled(Commons.DataManager.BrowserTypeFinder.BrowserType.FIREFOX_USER))
                 {
                     return false;
@@ -382,7 +382,7 @@ namespace ElreTo.Helper
                 // Chrome detection is delegated to the shared browser finder.
                 return
                     (Commons.DataManager.BrowserTypeFinder.BrowserFinder.IsBrowserVersionInstalled(
-                         Commons.DataManager.BrowserTypeFinder.BrowserType.GOOGLE_CHROME));
+                         Commons.DataManager.BrowserTypeFinder.BrowserType.GoogleChrome));
             }
             catch (Exception e)
             {

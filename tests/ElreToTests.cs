@@ -1,0 +1,307 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using AbCookiesLib;
+using Commons;
+using Commons.Enums;
+using Commons.Helper;
+using ElreTo;
+using ElreTo.Helper;
+using Microsoft.Win32;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using static Commons.Enums.AgsActions;
+using static ElreTo.AgsTaskManager;
+
+// The task engine (001) through AgsTaskManager, joined as the program joins it. Profiles and the
+// log live in a temp folder (XDG_DATA_HOME, XDG_CONFIG_HOME); each test makes a Chrome profile,
+// so Chrome counts as installed. Registry keys made and preferences set are undone.
+public class ElreToTests : IDisposable
+{
+    private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
+    private readonly string _root = Path.Combine(Path.GetTempPath(), "ElreToTests_" + Guid.NewGuid().ToString("N"));
+    private readonly string _data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+    private readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+    private static readonly List<(AgsActions Action, FeatureStatusType Status, short Current)> Changes = new List<(AgsActions, FeatureStatusType, short)>();
+    private static readonly List<AgsActions> Started = new List<AgsActions>();
+    private static readonly List<List<BrowserCookiePair>> Cookies = new List<List<BrowserCookiePair>>();
+    private readonly Dictionary<AgsActions, short> _prefs = new Dictionary<AgsActions, short>();
+    private readonly List<(RegistryKey Hive, string Path)> _keys = new List<(RegistryKey, string)>();
+
+    private const string AnalyticsKey = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\ZoneMap\Domains\google-analytics.com";
+    private const string PicasaKey = @"Software\Google Desktop\mouse state\Cancel\Albert";
+    private const string GupKey = @"SOFTWARE\Google\Update";
+    private const string PdfKey = @"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice";
+
+    static ElreToTests()
+    {
+        string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ElreToTests" + Guid.NewGuid().ToString("N")));
+        TouchSettings();
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+        PreferencesManager.SettingsKeeper = StaticSettingsKeeper.Settings.Sk;
+        AgsTaskManager.SettingChanged += (status, action, current, preset) => { lock (Changes) Changes.Add((action, status, current)); };
+        AgsTaskManager.TaskStarted += action => { lock (Changes) Started.Add(action); };
+        AgsTaskManager.TrackingCookiesFound += cookies => { lock (Changes) Cookies.Add(cookies); };
+        // The queue and the timeouts are Forms timers: they tick on the thread that started
+        // them while it pumps messages, so every test runs on this one thread.
+        new Thread(() =>
+        {
+            Application.DoEvents();
+            foreach (Action work in UiWork.GetConsumingEnumerable()) work();
+        }) { IsBackground = true }.Start();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void TouchSettings()
+    {
+        StaticSettingsKeeper.Settings.Sk.GetEntry("none");
+    }
+
+    public ElreToTests()
+    {
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_root, "data"));
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_root, "config"));
+        Directory.CreateDirectory(Chrome("Default"));
+        File.WriteAllText(Chrome("Default/Preferences"), "{}");
+        Commons.DataManager.StaticDataManager.EnableAntiGooleSpy = true;
+        lock (Changes) { Changes.Clear(); Started.Clear(); Cookies.Clear(); }
+    }
+
+    public void Dispose()
+    {
+        foreach (var old in _prefs) PreferencesManager.SavePreference(old.Key, old.Value);
+        foreach (var key in _keys) key.Hive.DeleteSubKeyTree(key.Path, false);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _data);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
+        Directory.Delete(_root, true);
+    }
+
+    private static void OnUi(Action test)
+    {
+        ExceptionDispatchInfo error = null;
+        using (var done = new ManualResetEventSlim())
+        {
+            UiWork.Add(() => { try { test(); } catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); } done.Set(); });
+            done.Wait();
+        }
+        error?.Throw();
+    }
+
+    // Pumps messages until the action has reported count times or the time is up.
+    private List<(FeatureStatusType Status, short Current)> Wait(AgsActions action, int count = 1, int ms = 5000)
+    {
+        for (var watch = Stopwatch.StartNew(); ; Thread.Sleep(10))
+        {
+            lock (Changes)
+            {
+                var reports = Changes.Where(c => c.Action == action).Select(c => (c.Status, c.Current)).ToList();
+                if (reports.Count >= count || watch.ElapsedMilliseconds > ms) return reports;
+            }
+            Application.DoEvents();
+        }
+    }
+
+    private string Chrome(string file)
+    {
+        return Path.Combine(_root, "data", "Google", "Chrome", "User Data", file);
+    }
+
+    private void Prefer(AgsActions action, short value)
+    {
+        if (!_prefs.ContainsKey(action)) _prefs[action] = PreferencesManager.LoadPreference(action);
+        PreferencesManager.SavePreference(action, value);
+    }
+
+    // The highest key on the path that is not there yet is removed when the test ends.
+    private void Own(RegistryKey hive, string path)
+    {
+        string[] parts = path.Split('\\');
+        for (int i = 1; i <= parts.Length; i++)
+        {
+            string part = string.Join("\\", parts, 0, i);
+            using (RegistryKey key = hive.OpenSubKey(part))
+            {
+                if (key == null)
+                {
+                    _keys.Add((hive, part));
+                    return;
+                }
+            }
+        }
+    }
+
+    private static long Sql(string file, string sql)
+    {
+        using (DbConnection connection = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection())
+        using (DbCommand command = connection.CreateCommand())
+        {
+            connection.ConnectionString = "Data Source=" + file;
+            connection.Open();
+            command.CommandText = sql;
+            return Convert.ToInt64(command.ExecuteScalar() ?? 0L);
+        }
+    }
+
+    private void MakeHistory()
+    {
+        Sql(Chrome("Default/History"), "CREATE TABLE urls (id INTEGER, url TEXT); CREATE TABLE visits (id INTEGER, url INTEGER);" +
+            "INSERT INTO urls VALUES (1, 'https://www.google.com/search?q=x'); INSERT INTO visits VALUES (1, 1)");
+    }
+
+    [Fact]
+    public void ChromeSettingStaticChangerAndCleaningTasksApplyAndReadBack()
+    {
+        MakeHistory();
+        Directory.CreateDirectory(Chrome("Default/Cache"));
+        File.WriteAllText(Chrome("Default/Cache/data_1"), "x");
+        OnUi(() =>
+        {
+            StartTask(0, ChromePasswords);
+            StartTask(0, ChromeErrorUrl);
+            StartTask(5, ChromeHistoryCleanup);
+            StartTask(5, ChromeCache);
+            Assert.Equal(0, Wait(ChromePasswords).Single().Current);
+            Assert.Equal(0, Wait(ChromeErrorUrl).Single().Current);
+            Assert.Equal(5, Wait(ChromeHistoryCleanup).Single().Current);
+            Assert.Equal(5, Wait(ChromeCache).Single().Current);
+        });
+        JObject prefs = JObject.Parse(File.ReadAllText(Chrome("Default/Preferences")));
+        Assert.False((bool)prefs.SelectToken("credentials_enable_service") || (bool)prefs.SelectToken("alternate_error_pages.enabled"));
+        Assert.Equal(0, Sql(Chrome("Default/History"), "SELECT (SELECT COUNT(*) FROM urls) + (SELECT COUNT(*) FROM visits)"));
+        Assert.False(File.Exists(Chrome("Default/Cache/data_1")));
+    }
+
+    [Fact]
+    public void TrackingCookieTaskReportsCookiesFound()
+    {
+        Sql(Chrome("Default/Cookies"), "CREATE TABLE cookies (host_key TEXT, name TEXT, value TEXT);" +
+            "INSERT INTO cookies VALUES ('.google.com','NID','1'),('.example.org','__utma','2'),('.example.org','session','3')");
+        OnUi(() =>
+        {
+            StartTask(5, TrackingCookies);
+            Assert.Equal(5, Wait(TrackingCookies, ms: 10000).First().Current);
+        });
+        lock (Changes)
+        {
+            Assert.Equal(new[] { ".google.com/NID", ".example.org/__utma" }, Cookies.First().Select(c => c.Cookie));
+            Assert.Empty(Cookies.Last());
+        }
+        Assert.Equal(1, Sql(Chrome("Default/Cookies"), "SELECT COUNT(*) FROM cookies"));
+    }
+
+    [Fact]
+    public void RegistryTaskNeedsForceWhenNotInstalledAndIsStoppedOnTimeout()
+    {
+        Own(Registry.CurrentUser, PicasaKey);
+        OnUi(() =>
+        {
+            // Picasa is not installed here: without force nothing starts.
+            StartTask(0, PicasaRegistryFlag);
+            SwapSetting(PicasaRegistryFlag);
+            Assert.Empty(Wait(PicasaRegistryFlag, ms: 500));
+
+            // Forced, without its key: it never completes and is reported stopped on timeout.
+            var watch = Stopwatch.StartNew();
+            StartTask(0, PicasaRegistryFlag, true);
+            Assert.Equal((FeatureStatusType.FeatureNotAvailable, (short)4), Wait(PicasaRegistryFlag).Single());
+            Assert.True(watch.ElapsedMilliseconds >= 1900);
+
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(PicasaKey)) key.SetValue("state", 1, RegistryValueKind.DWord);
+            StartTask(0, PicasaRegistryFlag, true);
+            Assert.Equal(0, Wait(PicasaRegistryFlag, 2)[1].Current);
+        });
+        using (RegistryKey key = Registry.CurrentUser.OpenSubKey(PicasaKey)) Assert.Equal(0, key.GetValue("state"));
+    }
+
+    private static void Rst(string arguments)
+    {
+        string rst = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rst.exe");
+        using (Process process = Process.Start(new ProcessStartInfo(rst, arguments) { UseShellExecute = false })) process.WaitForExit();
+    }
+
+    // The tasks start rst.exe from Application.StartupPath, under dotnet test the SDK's test host:
+    // the stand-in beside the tests is run with their arguments and they read back what it set.
+    [Fact]
+    public void UpdateModeTasksReadBackTheRstStandIn()
+    {
+        Own(Registry.LocalMachine, GupKey);
+        OnUi(() =>
+        {
+            Rst("user GSU M-1S");
+            StartTask(0, UpdateServiceState, true);
+            Assert.Equal(0, Wait(UpdateServiceState).Single().Current);
+            Rst("user GSU M-S");
+            StartTask(CHECK_STATUS_IGNORE, UpdateServiceState, true);
+            Assert.Equal(1, Wait(UpdateServiceState, 2)[1].Current);
+            Rst("user GSU M-SM");
+            StartTask(1, BrowserUpdate, true);
+            Assert.Equal(1, Wait(BrowserUpdate).Single().Current);
+        });
+    }
+
+    [Fact]
+    public void SetToPredefindedSwapsOnlyADifferingSettingAndInsertTaskCollapsesReadOnlyRequests()
+    {
+        Own(Registry.CurrentUser, AnalyticsKey);
+        Prefer(GoogleAnalytics, 0);
+        Prefer(ChromePasswords, 1);
+        OnUi(() =>
+        {
+            SetAllSettingsToPreferences(new List<AgsActions> { GoogleAnalytics, ChromePasswords });
+            Assert.Equal((FeatureStatusType.Ok, (short)0), Wait(GoogleAnalytics).Single());
+            Assert.Empty(Wait(ChromePasswords, ms: 500));
+            // Three read-only requests queued together run once; both change requests run.
+            for (int i = 0; i < 3; i++) StartTask(CHECK_STATUS_IGNORE, GoogleAnalytics);
+            StartTask(0, GoogleAnalytics);
+            StartTask(0, GoogleAnalytics);
+            Wait(GoogleAnalytics, 4);
+            Assert.Equal(4, Wait(GoogleAnalytics, 5, 700).Count);
+        });
+        using (RegistryKey key = Registry.CurrentUser.OpenSubKey(AnalyticsKey)) Assert.Equal(4, key.GetValue("*"));
+    }
+
+    // GoogleAnalytics reads 1 here (not blocked); ChromeHistoryCleanup 6 with history, else 5.
+    [Theory]
+    [InlineData(GoogleAnalytics, false, 0, FeatureStatusType.Warning)]
+    [InlineData(GoogleAnalytics, false, 2, FeatureStatusType.FeatureNotAvailable)]
+    [InlineData(ChromeHistoryCleanup, true, 5, FeatureStatusType.Warning)]
+    [InlineData(ChromeHistoryCleanup, true, 3, FeatureStatusType.Ok)]
+    [InlineData(ChromeHistoryCleanup, false, 1, FeatureStatusType.Ok)]
+    public void GetStatusRules(AgsActions action, bool history, int preference, FeatureStatusType expected)
+    {
+        if (history) MakeHistory();
+        Prefer(action, (short)preference);
+        OnUi(() =>
+        {
+            StartTask(CHECK_STATUS_IGNORE, action);
+            Assert.Equal(expected, Wait(action).Single().Status);
+        });
+    }
+
+    [Fact]
+    public void HiddenStringTaskFailsWithoutEndingCaller()
+    {
+        Own(Registry.CurrentUser, PdfKey);
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(PdfKey)) key.SetValue("ProgId", "AcroRd32.Document");
+        OnUi(() =>
+        {
+            // Switching .pdf away first saves the old ProgId under a hidden name: that fails.
+            StartTask(0, DesktopSearchProvider, true);
+            Assert.Empty(Wait(DesktopSearchProvider, ms: 2500));
+            StartTask(CHECK_STATUS_IGNORE, ChromePasswords);
+            Assert.Single(Wait(ChromePasswords));
+        });
+        lock (Changes) Assert.Equal(DesktopSearchProvider, Assert.Single(Started));
+        using (RegistryKey key = Registry.CurrentUser.OpenSubKey(PdfKey)) Assert.Equal("AcroRd32.Document", key.GetValue("ProgId"));
+        Assert.Contains("StringDecoder", File.ReadAllText(Logger.LogFile));
+    }
+}
