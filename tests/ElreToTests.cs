@@ -72,6 +72,8 @@ public class ElreToTests : IDisposable
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_root, "config"));
         Directory.CreateDirectory(Chrome("Default"));
         File.WriteAllText(Chrome("Default/Preferences"), "{}");
+        // a run of the program may have blocked Google Analytics for this user
+        Registry.CurrentUser.DeleteSubKeyTree(AnalyticsKey, false);
         Commons.DataManager.StaticDataManager.EnableAntiGooleSpy = true;
         lock (Changes) { Changes.Clear(); Started.Clear(); Cookies.Clear(); }
     }

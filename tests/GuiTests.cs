@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using AbGauge;
+using AntiBrowserSpy.GUI;
+using AntiBrowserSpy.GUI.AgsConfig;
+using Commons;
+using Commons.DataManager;
+using Commons.Enums;
+using DevExpress.XtraEditors;
+using ElreTo.Helper;
+using Xunit;
+
+namespace Tests
+{
+    // The program's pages (002), built as the start builds them (a normal start, the default).
+    // If this class is the first to use the settings, they live in a temp folder; the
+    // preferences a test changes are put back.
+    public class GuiTests
+    {
+        private static readonly AgsActions[] Actions = { AgsActions.REPLACE_HASH, AgsActions.DELETE_ETAGS, AgsActions.DISABLE_WEB_RTC };
+
+        static GuiTests()
+        {
+            string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "GuiTests" + Guid.NewGuid().ToString("N")));
+            TouchSettings();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+            PreferencesManager.SettingsKeeper = StaticSettingsKeeper.Settings.Sk;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void TouchSettings()
+        {
+            StaticSettingsKeeper.Settings.Sk.GetEntry("none");
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static string Text(string key)
+        {
+            return StaticLanguageManager.language.GetEntry(key);
+        }
+
+        // Stores the values for Actions, runs the test, then puts the old values back.
+        private static void WithPreferences(short[] values, Action test)
+        {
+            short[] old = Actions.Select(PreferencesManager.LoadPreference).ToArray();
+            try
+            {
+                for (int i = 0; i < Actions.Length; i++)
+                {
+                    PreferencesManager.SavePreference(Actions[i], values[i]);
+                }
+                test();
+            }
+            finally
+            {
+                for (int i = 0; i < Actions.Length; i++)
+                {
+                    PreferencesManager.SavePreference(Actions[i], old[i]);
+                }
+            }
+        }
+
+        [Fact]
+        public void GooglePageShowsTheStoredPreferences()
+        {
+            WithPreferences(new short[] { 0, 1, 2 }, () =>
+            {
+                using (AgsConfigControl page = new AgsConfigControl())
+                {
+                    Assert.Equal(Text("ON"), Find<ComboBox>(page, "cbReplaceHash").Text);
+                    Assert.Equal(Text("OFF"), Find<ComboBox>(page, "cbPreventTrackingViaEtag").Text);
+                    Assert.Equal(Text("LEGACY"), Find<ComboBox>(page, "cbDisableWebRtc").Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void ApplySavesTheChangedBoxAndIgnoresTypedText()
+        {
+            WithPreferences(new short[] { 1, 1, 2 }, () =>
+            {
+                using (Form form = new Form())
+                {
+                    AgsConfigControl page = new AgsConfigControl { Dock = DockStyle.Fill };
+                    form.ClientSize = page.Size;
+                    form.Controls.Add(page);
+                    form.Show();
+                    Find<ComboBox>(page, "cbReplaceHash").SelectedIndex = 1;
+                    Find<ComboBox>(page, "cbPreventTrackingViaEtag").Text = "typed";
+                    Find<SimpleButton>(page, "simpleButton1").PerformClick();
+                    Assert.Equal(0, PreferencesManager.LoadPreference(AgsActions.REPLACE_HASH));
+                    Assert.Equal(1, PreferencesManager.LoadPreference(AgsActions.DELETE_ETAGS));
+                    Assert.Equal(2, PreferencesManager.LoadPreference(AgsActions.DISABLE_WEB_RTC));
+                }
+            });
+        }
+
+        [Fact]
+        public void LanguageChoiceKeepsExactlyOneLanguageChecked()
+        {
+            using (SettingsForm form = new SettingsForm())
+            {
+                CheckedListBoxControl list = Find<CheckedListBoxControl>(form, "checkedListBoxControlAvailLanguages");
+                Func<int> checkedCount = () => Enumerable.Range(0, list.Items.Count).Count(i => list.Items[i].CheckState == CheckState.Checked);
+                Assert.True(list.Items.Count >= 2);
+                Assert.Equal(1, checkedCount());
+                for (int i = 0; i < list.Items.Count; i++)
+                {
+                    list.Items[i].CheckState = CheckState.Checked;
+                    Assert.Equal(1, checkedCount());
+                    list.Items[i].CheckState = CheckState.Unchecked;
+                    Assert.Equal(1, checkedCount());
+                    Assert.Equal(CheckState.Checked, list.Items[i].CheckState);
+                }
+            }
+        }
+
+        [Fact]
+        public void OverallStatusSetsTheGaugeAndPicksTheSecondTextAt100()
+        {
+            using (WelcomePage page = new WelcomePage())
+            {
+                AbGaugeControl gauge = Find<AbGaugeControl>(page, "m_gaugeControlStatus");
+                LabelControl status = Find<LabelControl>(page, "m_labelBubbleTraffic");
+                string app = StaticSettingsKeeper.Settings.ApplicationName;
+                StaticDataManager.SetOverallStatus(40);
+                Assert.Equal(40, gauge.Percent);
+                Assert.Equal(Text(app + "LabelStatus"), status.Text);
+                StaticDataManager.SetOverallStatus(100);
+                Assert.Equal(100, gauge.Percent);
+                Assert.Equal(Text(app + "LabelStatus2"), status.Text);
+            }
+        }
+    }
+}
