@@ -1,3 +1,4 @@
+// Stand-in for the maker's bug-report sender: the report is shown and logged, nothing is sent.
 using System;
 using System.Globalization;
 using System.Windows.Forms;
