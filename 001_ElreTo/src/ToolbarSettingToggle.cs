@@ -5,10 +5,18 @@ using Commons.Enums;
 /// <summary>
 /// The toolbar's PageRank display, which sends the address of every page to Google: 0 off, 1 on.
 /// </summary>
-sealed class ToolbarSettingToggle : AgsTaskBase
+class ToolbarSettingToggle : AgsTaskBase
 {
+    private readonly string settingName;
+
+    protected ToolbarSettingToggle(AgsActions actionType, short status, string settingName)
+        : base(actionType, status)
+    {
+        this.settingName = settingName;
+    }
+
     public ToolbarSettingToggle(short status)
-        : base(AgsActions.ToolbarSettingToggle, status)
+        : this(AgsActions.ToolbarSettingToggle, status, "PageRank")
     {
     }
 
@@ -26,10 +34,10 @@ sealed class ToolbarSettingToggle : AgsTaskBase
                 switch (this.status)
                 {
                     case 0:
-                        UserRegistrySettings.WriteSetting("PageRank", 0);
+                        UserRegistrySettings.WriteSetting(settingName, 0);
                         break;
                     case 1:
-                        UserRegistrySettings.WriteSetting("PageRank", 1);
+                        UserRegistrySettings.WriteSetting(settingName, 1);
                         break;
                 }
                 RaiseCompleted();
@@ -46,6 +54,6 @@ sealed class ToolbarSettingToggle : AgsTaskBase
     /// </summary>
     public override short GetSettingValue()
     {
-        return (short)("1".Equals(UserRegistrySettings.ReadSetting("PageRank")) ? 1 : 0);
+        return (short)("1".Equals(UserRegistrySettings.ReadSetting(settingName)) ? 1 : 0);
     }
 }
