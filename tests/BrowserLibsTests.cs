@@ -8,28 +8,9 @@ using Commons.DataManager.BrowserTypeFinder;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-// Chrome and Firefox live in a temp folder: XDG_DATA_HOME (LocalApplicationData) and
-// XDG_CONFIG_HOME (ApplicationData) point there for each test.
-public class BrowserLibsTests : IDisposable
+// Chrome and Firefox live in the test's temp folder.
+public class BrowserLibsTests : TempProfiles
 {
-    private readonly string _root = Path.Combine(Path.GetTempPath(), "BrowserLibsTests_" + Guid.NewGuid().ToString("N"));
-    private readonly string _data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-    private readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-    public BrowserLibsTests()
-    {
-        Directory.CreateDirectory(_root);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_root, "data"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_root, "config"));
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _data);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
-        Directory.Delete(_root, true);
-    }
-
     private string Chrome(string file)
     {
         return Path.Combine(_root, "data", "Google", "Chrome", "User Data", file);

@@ -19,24 +19,11 @@ using Xunit;
 using CleanupData = BrowserLibs.Cleanup.DataManager.StaticDataManager;
 
 // Each test makes browser profiles in a temp folder: "data\" is XDG_DATA_HOME, "config\" XDG_CONFIG_HOME
-public class CleanupPluginTests : IDisposable
+public class CleanupPluginTests : TempProfiles
 {
-    private readonly string _root = Path.Combine(Path.GetTempPath(), "CleanupPluginTests_" + Guid.NewGuid().ToString("N"));
-    private readonly string _data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-    private readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-    public CleanupPluginTests()
+    public override void Dispose()
     {
-        Directory.CreateDirectory(_root);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_root, "data"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_root, "config"));
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _data);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
-        Directory.Delete(_root, true);
+        base.Dispose();
         UserProfileFinder.enabledFirefoxProfileNames = null;
     }
 

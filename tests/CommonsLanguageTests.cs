@@ -14,19 +14,8 @@ namespace Tests
     {
         static CommonsLanguageTests()
         {
-            // On Mono ApplicationData is $XDG_CONFIG_HOME: if this class is the first to use the
-            // settings, they live in a temp folder. The variable is put back at once; the test
-            // also restores the two entries it changes.
-            string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "CommonsLanguageTests" + Guid.NewGuid().ToString("N")));
-            TouchSettings();
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void TouchSettings()
-        {
-            StaticSettingsKeeper.Settings.Sk.GetEntry("none");
+            // The test also restores the two entries it changes.
+            TempProfiles.PinSettingsToTempFolder();
         }
 
         private static LanguageInfo Get(string cultureName)

@@ -24,12 +24,9 @@ using static ElreTo.AgsTaskManager;
 // The task engine (001) through AgsTaskManager, joined as the program joins it. Profiles and the
 // log live in a temp folder (XDG_DATA_HOME, XDG_CONFIG_HOME); each test makes a Chrome profile,
 // so Chrome counts as installed. Registry keys made and preferences set are undone.
-public class ElreToTests : IDisposable
+public class ElreToTests : TempProfiles
 {
     private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
-    private readonly string _root = Path.Combine(Path.GetTempPath(), "ElreToTests_" + Guid.NewGuid().ToString("N"));
-    private readonly string _data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-    private readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     private static readonly List<(AgsActions Action, FeatureStatusType Status, short Current)> Changes = new List<(AgsActions, FeatureStatusType, short)>();
     private static readonly List<AgsActions> Started = new List<AgsActions>();
     private static readonly List<List<BrowserCookiePair>> Cookies = new List<List<BrowserCookiePair>>();
@@ -43,10 +40,7 @@ public class ElreToTests : IDisposable
 
     static ElreToTests()
     {
-        string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ElreToTests" + Guid.NewGuid().ToString("N")));
-        TouchSettings();
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+        PinSettingsToTempFolder();
         PreferencesManager.SettingsKeeper = StaticSettingsKeeper.Settings.Sk;
         AgsTaskManager.SettingChanged += (status, action, current, preset) => { lock (Changes) Changes.Add((action, status, current)); };
         AgsTaskManager.TaskStarted += action => { lock (Changes) Started.Add(action); };
@@ -60,16 +54,8 @@ public class ElreToTests : IDisposable
         }) { IsBackground = true }.Start();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    private static void TouchSettings()
-    {
-        StaticSettingsKeeper.Settings.Sk.GetEntry("none");
-    }
-
     public ElreToTests()
     {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_root, "data"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_root, "config"));
         Directory.CreateDirectory(Chrome("Default"));
         File.WriteAllText(Chrome("Default/Preferences"), "{}");
         // a run of the program may have blocked Google Analytics for this user
@@ -78,13 +64,11 @@ public class ElreToTests : IDisposable
         lock (Changes) { Changes.Clear(); Started.Clear(); Cookies.Clear(); }
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         foreach (var old in _prefs) PreferencesManager.SavePreference(old.Key, old.Value);
         foreach (var key in _keys) key.Hive.DeleteSubKeyTree(key.Path, false);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _data);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
-        Directory.Delete(_root, true);
+        base.Dispose();
     }
 
     private static void OnUi(Action test)

@@ -24,17 +24,8 @@ namespace Tests
 
         static GuiTests()
         {
-            string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "GuiTests" + Guid.NewGuid().ToString("N")));
-            TouchSettings();
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+            TempProfiles.PinSettingsToTempFolder();
             PreferencesManager.SettingsKeeper = StaticSettingsKeeper.Settings.Sk;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void TouchSettings()
-        {
-            StaticSettingsKeeper.Settings.Sk.GetEntry("none");
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
