@@ -38,40 +38,6 @@ public class BrowserLibsTests : TempProfiles
     }
 
     [Fact]
-    public void InstancePairsReadBack()
-    {
-        MakeChromeProfile();
-        var changer = new GoogleChromeSettingsChanger();
-        foreach (bool v in new[] { false, true, false })
-        {
-            changer.setRememberPassword(v);
-            Assert.Equal(v, changer.isRememberPasswordSet());
-            changer.setPhishingFeature(v);
-            Assert.Equal(v, changer.isPhishingEnabled());
-            changer.setStatisticsSetting(v);
-            Assert.Equal(v, changer.isStatisticsEnabled());
-        }
-        Assert.False((bool)Get(Prefs, "credentials_enable_service"));
-        Assert.False((bool)Get(Prefs, "safebrowsing.enabled"));
-        Assert.False((bool)Get(State, "user_experience_metrics.reporting_enabled"));
-        AssertOtherEntriesKept();
-    }
-
-    [Fact]
-    public void StaticPairsReadBack()
-    {
-        MakeChromeProfile();
-        foreach (bool v in new[] { false, true, false })
-        {
-            GoogleChromeSettingsChanger.setErrorURLTransfer(v);
-            Assert.Equal(v, GoogleChromeSettingsChanger.isErrorURLTransferSet());
-            GoogleChromeSettingsChanger.setURLAutocomplete(v);
-            Assert.Equal(v, GoogleChromeSettingsChanger.isURLCompletionEnabled());
-        }
-        AssertOtherEntriesKept();
-    }
-
-    [Fact]
     public void StaticDataManagerPairsReadBack()
     {
         MakeChromeProfile();

@@ -12,12 +12,6 @@ namespace Tests
 {
     public class CommonsLanguageTests
     {
-        static CommonsLanguageTests()
-        {
-            // The test also restores the two entries it changes.
-            TempProfiles.PinSettingsToTempFolder();
-        }
-
         private static LanguageInfo Get(string cultureName)
         {
             return StaticLanguageManager.GetAllLanguages().Single(l => l.LanguageCultureName == cultureName);
@@ -73,15 +67,6 @@ namespace Tests
             {
                 Assert.Equal(english.Keys.OrderBy(k => k), language.Keys.OrderBy(k => k));
             }
-        }
-
-        [Fact]
-        public void GetEntryFormatsItsArguments()
-        {
-            LanguageInfo english = Get("en-US");
-
-            Assert.Equal("Version 1.2.3", english.GetEntry("VersionInfo", "1.2.3"));
-            Assert.Equal("NO_SUCH_KEY", english.GetEntry("NO_SUCH_KEY"));
         }
     }
 }

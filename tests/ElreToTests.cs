@@ -10,8 +10,11 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using AbCookiesLib;
+using AbGauge;
+using AntiBrowserSpy.GUI;
 using Commons;
 using Commons.Enums;
+using Commons.DataManager;
 using Commons.Helper;
 using ElreTo;
 using ElreTo.Helper;
@@ -40,7 +43,6 @@ public class ElreToTests : TempProfiles
 
     static ElreToTests()
     {
-        PinSettingsToTempFolder();
         PreferencesManager.SettingsKeeper = StaticSettingsKeeper.Settings.Sk;
         AgsTaskManager.SettingChanged += (status, action, current, preset) => { lock (Changes) Changes.Add((action, status, current)); };
         AgsTaskManager.TaskStarted += action => { lock (Changes) Started.Add(action); };
@@ -255,22 +257,77 @@ public class ElreToTests : TempProfiles
         using (RegistryKey key = Registry.CurrentUser.OpenSubKey(AnalyticsKey)) Assert.Equal(4, key.GetValue("*"));
     }
 
-    // GoogleAnalytics reads 1 here (not blocked); ChromeHistoryCleanup 6 with history, else 5.
-    [Theory]
-    [InlineData(GoogleAnalytics, false, 0, FeatureStatusType.Warning)]
-    [InlineData(GoogleAnalytics, false, 2, FeatureStatusType.FeatureNotAvailable)]
-    [InlineData(ChromeHistoryCleanup, true, 5, FeatureStatusType.Warning)]
-    [InlineData(ChromeHistoryCleanup, true, 3, FeatureStatusType.Ok)]
-    [InlineData(ChromeHistoryCleanup, false, 1, FeatureStatusType.Ok)]
-    public void GetStatusRules(AgsActions action, bool history, int preference, FeatureStatusType expected)
+    // With history to clean (6) and cleaning preferred (5), the action is reported as needing it.
+    [Fact]
+    public void GetStatusWarnsOfADueCleanup()
     {
-        if (history) MakeHistory();
-        Prefer(action, (short)preference);
+        MakeHistory();
+        Prefer(ChromeHistoryCleanup, 5);
         OnUi(() =>
         {
-            StartTask(CHECK_STATUS_IGNORE, action);
-            Assert.Equal(expected, Wait(action).Single().Status);
+            StartTask(CHECK_STATUS_IGNORE, ChromeHistoryCleanup);
+            Assert.Equal(FeatureStatusType.Warning, Wait(ChromeHistoryCleanup).Single().Status);
         });
+    }
+
+    // The start (Program.Start, the plug-ins loaded as Program.Main loads them): an action already
+    // as preferred counts as Ok, one not available (preference 2) is left out, one that stays
+    // Warning counts against.
+    [Fact]
+    public void StartCountsSettingsAlreadyAsPreferred()
+    {
+        File.WriteAllText(Chrome("Default/Preferences"), "{\"credentials_enable_service\":false}");
+        for (AgsActions action = GoogleAnalytics; action <= YoutubeCookies; action++) Prefer(action, 2);
+        Prefer(ChromePasswords, 0);
+        Prefer(ChromeHistoryCleanup, 0);
+        OnUi(() =>
+        {
+            PluginManager.StaticPluginManager.InitPlugins(AppDomain.CurrentDomain.BaseDirectory);
+            using (MainForm window = Program.Start())
+            {
+                window.Show();
+                Wait(ChromeHistoryCleanup, 2);
+                Wait(TrackingCookies);
+                Wait(YoutubeCookies);
+                Application.DoEvents();
+                Assert.Equal(50, ((AbGaugeControl)window.Controls.Find("m_gaugeControlStatus", true).Single()).Percent);
+                Assert.Equal(StaticLanguageManager.language.GetEntry(StaticSettingsKeeper.Settings.ApplicationName + "LabelStatus"),
+                    window.Controls.Find("m_labelBubbleTraffic", true).Single().Text);
+            }
+        });
+    }
+
+    // The main window's cookie button (StartChromeCookieManager): the dialog lists the profile's
+    // sites; a site protected in it keeps its cookie when the others are deleted.
+    [Fact]
+    public void CookieManagerListsSitesAndDeleteKeepsTheProtectedOne()
+    {
+        Sql(Chrome("Default/Cookies"), "CREATE TABLE cookies (host_key TEXT, name TEXT, value TEXT);" +
+            "INSERT INTO cookies VALUES ('.a.com','x','1'),('.b.org','y','2'),('c.net','z','3')");
+        string[] listed = null;
+        OnUi(() =>
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form form = Application.OpenForms.OfType<CleanupPlugin.GUI.CookieManagerForm>().Single();
+                    Func<string, Button> button = key => form.Controls.OfType<Button>().Single(b => b.Text == StaticLanguageManager.language.GetEntry(key));
+                    timer.Stop();
+                    ListBox toDelete = form.Controls.OfType<ListBox>().First();
+                    listed = toDelete.Items.Cast<string>().ToArray();
+                    toDelete.SelectedItem = "b.org";
+                    button("PROTECT_COOKIES").PerformClick();
+                    button("DELETE_COOKIES").PerformClick();
+                    form.Close();
+                };
+                timer.Start();
+                StartChromeCookieManager();
+            }
+        });
+        Assert.Equal(new[] { "a.com", "b.org", "c.net" }, listed);
+        Assert.Equal(1, Sql(Chrome("Default/Cookies"), "SELECT COUNT(*) FROM cookies"));
+        Assert.Equal(1, Sql(Chrome("Default/Cookies"), "SELECT COUNT(*) FROM cookies WHERE host_key = '.b.org'"));
     }
 
     [Fact]

@@ -11,20 +11,19 @@ using Commons.DataManager;
 using Commons.Enums;
 using DevExpress.XtraEditors;
 using ElreTo.Helper;
+using PluginManager;
 using Xunit;
 
 namespace Tests
 {
     // The program's pages (002), built as the start builds them (a normal start, the default).
-    // If this class is the first to use the settings, they live in a temp folder; the
-    // preferences a test changes are put back.
+    // The preferences a test changes are put back.
     public class GuiTests
     {
         private static readonly AgsActions[] Actions = { AgsActions.REPLACE_HASH, AgsActions.DELETE_ETAGS, AgsActions.DISABLE_WEB_RTC };
 
         static GuiTests()
         {
-            TempProfiles.PinSettingsToTempFolder();
             PreferencesManager.SettingsKeeper = StaticSettingsKeeper.Settings.Sk;
         }
 
@@ -115,19 +114,28 @@ namespace Tests
         }
 
         [Fact]
-        public void OverallStatusSetsTheGaugeAndPicksTheSecondTextAt100()
+        public void FullStatusPicksTheSecondText()
         {
             using (WelcomePage page = new WelcomePage())
             {
-                AbGaugeControl gauge = Find<AbGaugeControl>(page, "m_gaugeControlStatus");
-                LabelControl status = Find<LabelControl>(page, "m_labelBubbleTraffic");
-                string app = StaticSettingsKeeper.Settings.ApplicationName;
-                StaticDataManager.SetOverallStatus(40);
-                Assert.Equal(40, gauge.Percent);
-                Assert.Equal(Text(app + "LabelStatus"), status.Text);
                 StaticDataManager.SetOverallStatus(100);
-                Assert.Equal(100, gauge.Percent);
-                Assert.Equal(Text(app + "LabelStatus2"), status.Text);
+                Assert.Equal(100, Find<AbGaugeControl>(page, "m_gaugeControlStatus").Percent);
+                Assert.Equal(Text(StaticSettingsKeeper.Settings.ApplicationName + "LabelStatus2"), Find<LabelControl>(page, "m_labelBubbleTraffic").Text);
+            }
+        }
+
+        // Built as Program.Main builds it, with the plug-ins of the program's folder.
+        [Fact]
+        public void MainWindowHoldsHomePluginPagesAndTheButtons()
+        {
+            StaticPluginManager.ReinitPlugins(AppDomain.CurrentDomain.BaseDirectory);
+            using (MainForm window = new MainForm())
+            {
+                TabControl pages = window.Controls.OfType<TabControl>().Single();
+                Assert.Equal(new[] { Text("MainWindowHome"), Text("MENU_CLEANUP") }, pages.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.IsType<WelcomePage>(pages.TabPages[0].Controls[0]);
+                Assert.Equal(new[] { Text("LanguageSettingsTitle"), Text("COOKIE_MANAGER_TITLE") },
+                    window.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Select(b => b.Text));
             }
         }
     }

@@ -1,7 +1,46 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
-using Commons;
+
+namespace System.Runtime.CompilerServices
+{
+    // net48 does not declare it; the compiler needs only the name.
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+/// <summary>
+/// Everything the program writes in a test run goes to one folder, set before the first test and
+/// removed when the run ends: settings and log (ApplicationData), LocalApplicationData, HKLM
+/// (MONO_REGISTRY_PATH), and what Mono reads once, when the test host starts, so Tests.runsettings
+/// sets it: HKCU (below HOME) and the temp folder (TMPDIR).
+/// </summary>
+internal static class TestRun
+{
+    private const string Root = "/tmp/AntiBrowserSpy.Tests";
+
+    [ModuleInitializer]
+    internal static void Start()
+    {
+        Directory.CreateDirectory(Path.Combine(Root, "tmp"));
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "machine"));
+        // The tests run in an AppDomain of their own, which is unloaded at the end.
+        AppDomain.CurrentDomain.DomainUnload += End;
+        AppDomain.CurrentDomain.ProcessExit += End;
+    }
+
+    private static void End(object sender, EventArgs e)
+    {
+        if (Directory.Exists(Root))
+        {
+            Directory.Delete(Root, true);
+        }
+    }
+}
 
 /// <summary>
 /// A test's browser profiles live in a temp folder: XDG_DATA_HOME (LocalApplicationData) and
@@ -25,23 +64,5 @@ public abstract class TempProfiles : IDisposable
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", _data);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
         Directory.Delete(_root, true);
-    }
-
-    /// <summary>
-    /// The program's settings keep the folder of their first use (ApplicationData is $XDG_CONFIG_HOME
-    /// on Mono): if this is that first use, they live in a temp folder. The variable is put back at once.
-    /// </summary>
-    public static void PinSettingsToTempFolder()
-    {
-        string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "Tests_" + Guid.NewGuid().ToString("N")));
-        TouchSettings();
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    private static void TouchSettings()
-    {
-        StaticSettingsKeeper.Settings.Sk.GetEntry("none");
     }
 }

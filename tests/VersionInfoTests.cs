@@ -1,10 +1,13 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AbCommons.Enums;
 using AbFlexTrans;
 using Commons.DataManager;
+using Microsoft.CSharp;
 using Microsoft.Win32;
 using Xunit;
 using VI = VersionInfo.VersionInfo;
@@ -19,26 +22,45 @@ public class VersionInfoTests
         return StaticLanguageManager.GetAllLanguages().First(l => l.LanguageCultureName == culture);
     }
 
-    [Fact]
-    public void BuyUrlFollowsLicenceLanguageAndAffiliate315()
+    // VersionInfo reads VersionInfo.inf and affiliate from the program's folder (Application.StartupPath),
+    // under dotnet test the SDK's test host: the calls run in a small program built into a folder of the
+    // test run's, beside the shipped VersionInfo.inf, and what it prints is returned line by line.
+    static string[] RunInProgramFolder(string affiliate, string code)
     {
-        // The program reads VersionInfo.inf from its own folder: the shipped file is put there.
-        string inf = Path.Combine(Application.StartupPath, "VersionInfo.inf");
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VersionInfo.inf"), inf, true);
-        try
+        string output = AppDomain.CurrentDomain.BaseDirectory, folder = Path.Combine(Path.GetTempPath(), "program");
+        Directory.CreateDirectory(folder);
+        File.Copy(Path.Combine(output, "VersionInfo.inf"), Path.Combine(folder, "VersionInfo.inf"), true);
+        File.WriteAllText(Path.Combine(folder, "affiliate"), affiliate);
+        var parameters = new CompilerParameters(new[] { "System.dll", "System.Core.dll", "System.Windows.Forms.dll",
+            Path.Combine(output, "Commons.dll"), Path.Combine(output, "VersionInfo.dll") }, Path.Combine(folder, "run.exe")) { GenerateExecutable = true };
+        CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, "using System; using System.IO; using System.Linq; " +
+            "using System.Windows.Forms; using AbCommons.Enums; using Commons.DataManager; using VI = VersionInfo.VersionInfo; " +
+            "class Run { static void Main() { var en = StaticLanguageManager.GetAllLanguages().First(l => l.LanguageCultureName == \"en-US\"); " +
+            "var de = StaticLanguageManager.GetAllLanguages().First(l => l.LanguageCultureName == \"de-DE\"); " + code + " } }");
+        Assert.Empty(built.Errors);
+        var start = new ProcessStartInfo("mono", Path.Combine(folder, "run.exe")) { UseShellExecute = false, RedirectStandardOutput = true };
+        start.EnvironmentVariables["MONO_PATH"] = output;
+        using (Process run = Process.Start(start))
         {
-            VI.Affiliate = "111";
-            LanguageInfo en = Language("en-US"), de = Language("de-DE");
-            Assert.Equal("http://www.webvendor.example/buy/full-111", VI.GetBuyURL(en, LicenseTypeEnum.Free, "AntiBrowserSpy"));
-            Assert.Equal("http://de.webvendor.example/kaufen/paid-111", VI.GetBuyURL(de, LicenseTypeEnum.Paid, "AntiBrowserSpy"));
-            Assert.Equal("http://www.webvendor.example/buy/computerbild-111", VI.GetBuyURL(de, LicenseTypeEnum.Free, "AB Admin", true));
-            VI.Affiliate = "315";
-            Assert.Equal("http://www.webvendor.example/buy/premium-315", VI.GetBuyURL(de, LicenseTypeEnum.Paid, "AntiBrowserSpy"));
+            string printed = run.StandardOutput.ReadToEnd();
+            run.WaitForExit();
+            return printed.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         }
-        finally
-        {
-            File.Delete(inf);
-        }
+    }
+
+    [Fact]
+    public void BuyUrlFollowsLicenceLanguageAndAffiliate()
+    {
+        string[] printed = RunInProgramFolder("200\n222\n",
+            "Console.WriteLine(VI.GetBuyURL(en, LicenseTypeEnum.Free, \"AntiBrowserSpy\")); " +
+            "Console.WriteLine(VI.GetBuyURL(de, LicenseTypeEnum.Paid, \"AntiBrowserSpy\")); " +
+            "Console.WriteLine(VI.GetBuyURL(de, LicenseTypeEnum.Free, \"AB Admin\", true)); " +
+            "VI.Affiliate = \"315\"; Console.WriteLine(VI.GetBuyURL(de, LicenseTypeEnum.Paid, \"AntiBrowserSpy\")); " +
+            "VersionInfo.Properties.Settings.Default.OverrideAffiliate = \"999\"; VI.Affiliate = \"333\"; Console.WriteLine(VI.Affiliate); " +
+            "VersionInfo.Properties.Settings.Default.OverrideAffiliate = \"\"; File.Delete(Application.StartupPath + \"/affiliate\"); " +
+            "VI.Affiliate = null; Console.WriteLine(VI.Affiliate);");
+        Assert.Equal(new[] { "http://www.webvendor.example/buy/full-222", "http://de.webvendor.example/kaufen/paid-222",
+            "http://www.webvendor.example/buy/computerbild-222", "http://www.webvendor.example/buy/premium-315", "999", "111" }, printed);
     }
 
     [Fact]
@@ -61,28 +83,6 @@ public class VersionInfoTests
             closer.Dispose();
             File.Delete(file);
         }
-    }
-
-    [Fact]
-    public void AffiliateComesFromTheFileUnlessOverridden()
-    {
-        string file = Path.Combine(Application.StartupPath, "affiliate");
-        File.WriteAllText(file, "200\n222\n");
-        try
-        {
-            VI.Affiliate = null;
-            Assert.Equal("222", VI.Affiliate);
-            VersionInfo.Properties.Settings.Default.OverrideAffiliate = "999";
-            VI.Affiliate = "333";
-            Assert.Equal("999", VI.Affiliate);
-        }
-        finally
-        {
-            VersionInfo.Properties.Settings.Default.OverrideAffiliate = "";
-            VI.Affiliate = null;
-            File.Delete(file);
-        }
-        Assert.Equal("111", VI.Affiliate);
     }
 
     static void Write(RegistryKey root, string path, string name, string value)

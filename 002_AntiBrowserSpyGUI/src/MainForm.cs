@@ -4,14 +4,15 @@ using System.Windows.Forms;
 using Commons;
 using Commons.DataManager;
 using DevExpress.XtraEditors;
+using ElreTo;
 using PluginManager;
 using PluginManager.Interfaces;
 
 namespace AntiBrowserSpy.GUI
 {
     /// <summary>
-    /// The main window: the home page, a page per visible plug-in and a button that opens the
-    /// settings dialog.
+    /// The main window: the home page, a page per visible plug-in, a button that opens the
+    /// settings dialog and one beside it that opens Chrome's cookie manager.
     /// </summary>
     public class MainForm : XtraForm
     {
@@ -39,12 +40,21 @@ namespace AntiBrowserSpy.GUI
             }
 
             Button settings = new Button();
-            settings.Dock = DockStyle.Top;
-            settings.Height = 32;
+            settings.Dock = DockStyle.Fill;
             settings.Text = StaticLanguageManager.language.GetEntry("LanguageSettingsTitle");
             settings.Click += new EventHandler(OpenSettings);
+            Button cookies = new Button();
+            cookies.Dock = DockStyle.Right;
+            cookies.Width = ClientSize.Width / 2;
+            cookies.Text = StaticLanguageManager.language.GetEntry("COOKIE_MANAGER_TITLE");
+            cookies.Click += delegate { AgsTaskManager.StartChromeCookieManager(); };
+            Panel buttons = new Panel();
+            buttons.Dock = DockStyle.Top;
+            buttons.Height = 32;
+            buttons.Controls.Add(settings);
+            buttons.Controls.Add(cookies);
             Controls.Add(pages);
-            Controls.Add(settings);
+            Controls.Add(buttons);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Commons;
 using Commons.DataManager;
@@ -8,6 +9,8 @@ using Commons.Enums;
 using ElreTo;
 using ElreTo.Helper;
 using PluginManager;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 namespace AntiBrowserSpy.GUI
 {
@@ -18,7 +21,8 @@ namespace AntiBrowserSpy.GUI
     internal static class Program
     {
         /// <summary>
-        /// The last status each action reported; the overall status is the share of them that are Ok.
+        /// The last status each action reported; the overall status is the share of Ok among those
+        /// that are Ok or Warning.
         /// </summary>
         private static readonly Dictionary<AgsActions, FeatureStatusType> LastStatus = new Dictionary<AgsActions, FeatureStatusType>();
         private static MainForm window;
@@ -34,16 +38,30 @@ namespace AntiBrowserSpy.GUI
             PreferencesManager.SettingsKeeper = StaticSettingsKeeper.Settings.Sk;
             StaticLanguageManager.InitLanguage();
             StaticPluginManager.InitPlugins(Application.StartupPath);
-            AgsTaskManager.SettingChanged += AgsTaskManager_SettingChanged;
             SettingsForm.RestartForced += Restart;
+            Application.Run(Start());
+            AgsTaskManager.StopTaskManager();
+        }
 
+        /// <summary>
+        /// The main window and the status it shows: every task action first reports its status
+        /// (read-only), so a setting that is already as preferred counts too; then the saved
+        /// preferences are applied, and a setting that is changed reports again.
+        /// </summary>
+        internal static MainForm Start()
+        {
+            AgsTaskManager.SettingChanged += AgsTaskManager_SettingChanged;
             window = new MainForm();
             // The task actions: AgsActions from GoogleAnalytics to YoutubeCookies, the 37 actions
             // AgsTaskManager has a task for.
-            AgsTaskManager.SetAllSettingsToPreferences(Enumerable.Range((int)AgsActions.GoogleAnalytics, AgsActions.YoutubeCookies - AgsActions.GoogleAnalytics + 1)
-                .Select(i => (AgsActions)i).ToList());
-            Application.Run(window);
-            AgsTaskManager.StopTaskManager();
+            List<AgsActions> actions = Enumerable.Range((int)AgsActions.GoogleAnalytics, AgsActions.YoutubeCookies - AgsActions.GoogleAnalytics + 1)
+                .Select(i => (AgsActions)i).ToList();
+            foreach (AgsActions action in actions)
+            {
+                AgsTaskManager.StartTask(AgsTaskManager.CHECK_STATUS_IGNORE, action);
+            }
+            AgsTaskManager.SetAllSettingsToPreferences(actions);
+            return window;
         }
 
         /// <summary>
@@ -56,7 +74,12 @@ namespace AntiBrowserSpy.GUI
                 window.BeginInvoke(new Action(() =>
                 {
                     LastStatus[action] = status;
-                    StaticDataManager.SetOverallStatus(100 * LastStatus.Values.Count(s => s == FeatureStatusType.Ok) / LastStatus.Count);
+                    // A product that is missing (FeatureNotAvailable) is left out of the count.
+                    int counted = LastStatus.Values.Count(s => s != FeatureStatusType.FeatureNotAvailable);
+                    if (counted > 0)
+                    {
+                        StaticDataManager.SetOverallStatus(100 * LastStatus.Values.Count(s => s == FeatureStatusType.Ok) / counted);
+                    }
                 }));
             }
             catch (InvalidOperationException)
