@@ -40,6 +40,7 @@ public class ElreToTests : TempProfiles
     private const string PicasaKey = @"Software\Google Desktop\mouse state\Cancel\Albert";
     private const string GupKey = @"SOFTWARE\Google\Update";
     private const string PdfKey = @"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice";
+    private const string DesktopKey = @"Software\Google\Google Desktop";
 
     static ElreToTests()
     {
@@ -187,9 +188,10 @@ public class ElreToTests : TempProfiles
     }
 
     [Fact]
-    public void RegistryTaskNeedsForceWhenNotInstalledAndIsStoppedOnTimeout()
+    public void RegistryTasksNeedForceWhenNotInstalledRunAtOnceAndReadBackWhatTheyWrote()
     {
         Own(Registry.CurrentUser, PicasaKey);
+        Own(Registry.CurrentUser, DesktopKey);
         OnUi(() =>
         {
             // Picasa is not installed here: without force nothing starts.
@@ -197,17 +199,36 @@ public class ElreToTests : TempProfiles
             SwapSetting(PicasaRegistryFlag);
             Assert.Empty(Wait(PicasaRegistryFlag, ms: 500));
 
-            // Forced, without its key: it never completes and is reported stopped on timeout.
-            var watch = Stopwatch.StartNew();
+            // Forced, it runs at once, with no timeout: without its key it never completes.
             StartTask(0, PicasaRegistryFlag, true);
-            Assert.Equal((FeatureStatusType.FeatureNotAvailable, (short)4), Wait(PicasaRegistryFlag).Single());
-            Assert.True(watch.ElapsedMilliseconds >= 1900);
+            Assert.Empty(Wait(PicasaRegistryFlag, ms: 2500));
 
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(PicasaKey)) key.SetValue("state", 1, RegistryValueKind.DWord);
             StartTask(0, PicasaRegistryFlag, true);
-            Assert.Equal(0, Wait(PicasaRegistryFlag, 2)[1].Current);
+            Assert.Equal(0, Wait(PicasaRegistryFlag).Single().Current);
+
+            // The sidebar flag set to 0 reads back as 0 (the sidebar itself is not found here).
+            StartTask(0, DesktopSync, true);
+            StartTask(CHECK_STATUS_IGNORE, DesktopSync, true);
+            Assert.Equal(0, Wait(DesktopSync).Single().Current);
         });
         using (RegistryKey key = Registry.CurrentUser.OpenSubKey(PicasaKey)) Assert.Equal(0, key.GetValue("state"));
+    }
+
+    // A task that has reported its start and then never completes (status 1 with no .pdf choice
+    // to restore) is still reported stopped when its time is up.
+    [Fact]
+    public void StartedTaskThatNeverCompletesIsStoppedOnTimeout()
+    {
+        var stopped = new List<AgsActions>();
+        OnUi(() =>
+        {
+            var task = (ElreTo.AbstractClasses.AbstractAgsTask)Activator.CreateInstance(typeof(AgsTaskManager).Assembly.GetType("SearchProviderSetting"), (short)1);
+            task.GetType().GetMethod("AddStopped").Invoke(task, new object[] { new ElreTo.AbstractClasses.DelAgsTaskStatusChanged((action, status, current, preset) => stopped.Add(action)) });
+            task.StartTask(300);
+            for (var watch = Stopwatch.StartNew(); stopped.Count == 0 && watch.ElapsedMilliseconds < 3000; Thread.Sleep(10)) Application.DoEvents();
+        });
+        Assert.Equal(DesktopSearchProvider, Assert.Single(stopped));
     }
 
     private static void Rst(string arguments)

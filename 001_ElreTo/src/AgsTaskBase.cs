@@ -42,12 +42,15 @@ internal abstract partial class AgsTaskBase : AbstractAgsTask
     private void OnTimeoutTick(object sender, EventArgs e)
     {
         timeoutTimer.Stop();
-        if (isCompleted || isStopped)
+        lock (syncLock)
         {
-            return;
+            if (isCompleted || isStopped)
+            {
+                return;
+            }
+            // Set before raising events so a later RaiseCompleted or StopTask returns early.
+            isStopped = true;
         }
-        // Set before raising events so a later RaiseCompleted or StopTask returns early.
-        isStopped = true;
         FeatureStatusType featureStatus = GetStatus();
         short settingValue = GetSettingValue();
         short preference = PreferencesManager.LoadPreference(actionType);
@@ -93,8 +96,6 @@ internal abstract partial class AgsTaskBase : AbstractAgsTask
             {
                 return;
             }
-            // Marking started as completed means a StopTask after start does nothing.
-            isCompleted = true;
             short settingValue = GetSettingValue();
             short preference = PreferencesManager.LoadPreference(actionType);
             if (started != null)

@@ -57,7 +57,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
 
     static private void Enable()
     {
-        Process run = new Process();
+        using Process run = new Process();
         // rst.exe is awaited (at most 1.5 s), so RaiseCompleted reads back the change it made.
         run.StartInfo.FileName = Application.StartupPath + "\\rst.exe";
         run.StartInfo.Arguments = "user GSU M-SM";
@@ -78,7 +78,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
 
     static private void Disable()
     {
-        Process run = new Process();
+        using Process run = new Process();
         run.StartInfo.FileName = Application.StartupPath + "\\rst.exe";
         run.StartInfo.Arguments = "user GSU M-1SM";
 

@@ -15,7 +15,7 @@ class ChromeCombinedSetting : AgsTaskBase
     {
         try
         {
-            if (status == GetSettingValue()) //odporucane nastavenie - je ziadane
+            if (status == GetFlagState() && status == GetValueState()) //odporucane nastavenie - je ziadane
             {
                 RaiseCompleted();
                 return;

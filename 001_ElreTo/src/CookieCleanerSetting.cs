@@ -33,13 +33,11 @@ class CookieCleanerSetting : AgsTaskBase
                 if (status == 2)
                 {
                     GetSettingValue();
-                    RaiseCompleted();
                     return;
                 }
 
                 if (status == GetSettingValue()) //recommended by mal byt
                 {
-                    RaiseCompleted();
                     return;
                 }
 
@@ -58,8 +56,7 @@ class CookieCleanerSetting : AgsTaskBase
         }
         finally
         {
-            // Completion is raised on every path, including errors. The early returns also raise
-            // it first, so it fires twice there.
+            // Completion is raised here once, on every path, including errors and early returns.
             RaiseCompleted();
         }
     }

@@ -19,8 +19,6 @@ class EarthRegistrySetting : AgsTaskBase
     {
         try
         {
-            RegistryKey key;
-
             lock (AgsDataManager.GEarthSyncLock)
             {
                 if (status == GetSettingValue()) //odporucane nastavenie - je ziadane
@@ -29,7 +27,7 @@ class EarthRegistrySetting : AgsTaskBase
                     return;
                 }
 
-                key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730), true);
+                using RegistryKey key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730), true);
 
                 // A missing key returns without raising completion, while still holding no
                 // changes.
@@ -56,11 +54,10 @@ class EarthRegistrySetting : AgsTaskBase
 
     public override Int16 GetSettingValue()
     {
-        RegistryKey key;
         Object value;
         String value2;
 
-        key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730));
+        using RegistryKey key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730));
 
         // A missing key or value reads as 0, the same as the status-0 string.
         if (key == null) return (Int16)0;

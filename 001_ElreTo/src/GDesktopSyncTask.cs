@@ -76,7 +76,7 @@ sealed class GDesktopSyncTask : AgsTaskBase
     {
         try
         {
-            var key = GDesktopHelperLib.OpenPreferencesKey(true);
+            using var key = GDesktopHelperLib.OpenPreferencesKey(true);
             key.SetValue("always-show", value, RegistryValueKind.DWord);
         }
         catch (System.Exception ex)
@@ -88,21 +88,21 @@ sealed class GDesktopSyncTask : AgsTaskBase
 
 
     /// <summary>
-    /// The stored flag is inverted: a missing value or "0" gives 1, anything else gives 0, and a
+    /// The stored flag as written: "0" gives 0, a missing value or anything else gives 1, and a
     /// read failure gives 4.
     /// </summary>
     public override short GetSettingValue()
     {
         try
         {
-            RegistryKey key = GDesktopHelperLib.OpenPreferencesKey();
+            using RegistryKey key = GDesktopHelperLib.OpenPreferencesKey();
             var value = key.GetValue("always-show");
             if (value == null)
                 return 1;
             else
             {
                 string value2 = value.ToString();
-                return (short)(value2.Equals("0") ? 1 : 0);
+                return (short)(value2.Equals("0") ? 0 : 1);
             }
         }
         catch (System.Exception ex)

@@ -71,12 +71,12 @@ sealed class GoogleDesktopStatusTask : AgsTaskBase
     {
         try
         {
-            RegistryKey gDesktopIsInstalledKey = GDesktopHelperLib.OpenSsdKey();
+            using RegistryKey gDesktopIsInstalledKey = GDesktopHelperLib.OpenSsdKey();
             if (gDesktopIsInstalledKey == null)
             {
                 // When the first key is missing, the presence of the alternative key alone counts
                 // as installed (0).
-                RegistryKey alternativeInstalledKey = GDesktopHelperLib.GetGoogleDesktopRegistryKey();
+                using RegistryKey alternativeInstalledKey = GDesktopHelperLib.GetGoogleDesktopRegistryKey();
 
                 if (alternativeInstalledKey == null)
                 {

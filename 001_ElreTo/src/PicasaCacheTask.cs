@@ -76,7 +76,7 @@ sealed class PicasaCacheTask : AgsTaskBase
         {
             // The same name filter is used in CalculateCacheSize, so only files that count toward
             // the size get deleted.
-            if (file.EndsWith("dat") && file.Contains("f_"))
+            if (file.EndsWith("dat") && Path.GetFileName(file).Contains("f_"))
             {
                 try
                 {
@@ -121,7 +121,7 @@ sealed class PicasaCacheTask : AgsTaskBase
 
         foreach (string file in Directory.GetFiles(folder))
         {
-            if (file.EndsWith("dat") && file.Contains("f_"))
+            if (file.EndsWith("dat") && Path.GetFileName(file).Contains("f_"))
             {
                 FileInfo fileInfo = new FileInfo(file);
                 size += fileInfo.Length;

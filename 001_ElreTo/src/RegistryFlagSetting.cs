@@ -29,13 +29,13 @@ class RegistryFlagSetting : AgsTaskBase
                 // A missing key returns without raising completion.
                 if (rKey == null)
                     return;
-                rKey.SetValue("state", 0, RegistryValueKind.DWord);
+                using (rKey) rKey.SetValue("state", 0, RegistryValueKind.DWord);
                 break;
             case 1:
                 rKey = Registry.CurrentUser.OpenSubKey(@"Software\Google Desktop\mouse state\Cancel\Albert", true);
                 if (rKey == null)
                     return;
-                rKey.SetValue("state", 1, RegistryValueKind.DWord);
+                using (rKey) rKey.SetValue("state", 1, RegistryValueKind.DWord);
                 break;
         }
 
@@ -44,11 +44,10 @@ class RegistryFlagSetting : AgsTaskBase
 
     public override Int16 GetSettingValue()
     {
-        RegistryKey key;
         Object value;
         String value2;
 
-        key = Registry.CurrentUser.OpenSubKey(@"Software\Google Desktop\mouse state\Cancel\Albert");
+        using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Google Desktop\mouse state\Cancel\Albert");
 
         // 4 means the key or value is absent, which never equals 0 or 1. So a missing key always
         // proceeds to the write and then hits the null-key return.

@@ -16,8 +16,6 @@ class SearchProviderSetting : AgsTaskBase
     {
         try
         {
-            RegistryKey key;
-
             RaiseStarted();
 
             if (status == GetSettingValue()) //odporucane nastavenie - je ziadane
@@ -26,7 +24,7 @@ class SearchProviderSetting : AgsTaskBase
                 return;
             }
 
-            key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice", true);
+            using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice", true);
 
             // If the UserChoice key is missing, the task returns without completion.
             if (key == null) return;
@@ -55,11 +53,10 @@ class SearchProviderSetting : AgsTaskBase
 
     private static void saveRegValues()
     {
-        RegistryKey key;
         Object value;
         String value2;
 
-        key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
+        using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
 
         if (key == null) return;
 
@@ -84,11 +81,10 @@ class SearchProviderSetting : AgsTaskBase
 
     public override Int16 GetSettingValue()
     {
-        RegistryKey key;
         Object value;
         String value2;
 
-        key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
+        using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
 
         if (key == null) return (Int16)0;
 

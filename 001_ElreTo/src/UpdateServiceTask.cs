@@ -58,7 +58,7 @@ sealed class UpdateServiceTask : AgsTaskBase
 
     static private void Enable()
     {
-        Process run = new Process();
+        using Process run = new Process();
         run.StartInfo.FileName = Application.StartupPath + "\\rst.exe";
         // The helper is awaited (at most 1.5 s) so the change is read back, and a failure to start
         // it is only logged.
@@ -79,7 +79,7 @@ sealed class UpdateServiceTask : AgsTaskBase
 
     static private void Disable()
     {
-        Process run = new Process();
+        using Process run = new Process();
         run.StartInfo.FileName = Application.StartupPath + "\\rst.exe";
         run.StartInfo.Arguments = "user GSU M-1S";
 

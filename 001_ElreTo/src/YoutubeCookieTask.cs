@@ -106,7 +106,7 @@ sealed class YoutubeCookieTask : AgsTaskBase
                 System.Threading.Thread.Sleep(500);
             }
         }
-        // When every try fails, 5 is returned, which reports nothing to clean.
-        return (short)5;
+        // When every try fails, 4 (not available) is returned, so a failed read never counts as clean.
+        return (short)4;
     }
 }

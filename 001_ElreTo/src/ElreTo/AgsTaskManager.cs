@@ -57,7 +57,10 @@ namespace ElreTo
             {
                 Timer.Stop();
             }
-            Queue.Clear();
+            lock (Locker)
+            {
+                Queue.Clear();
+            }
         }
 
         /// <summary>
@@ -309,7 +312,7 @@ namespace ElreTo
                     }
                     else
                     {
-                        StartAgsTask(task, false);
+                        StartAgsTask(task, true);
                     }
                 }
                 
@@ -372,12 +375,15 @@ namespace ElreTo
 
         private static void timer_Tick(object sender, EventArgs e)
         {
-            if (Queue.Count == 0)
+            lock (Locker)
             {
-                return;
+                if (Queue.Count == 0)
+                {
+                    return;
+                }
+                var item = Queue.Dequeue();
+                StartAgsTask(item, false);
             }
-            var item = Queue.Dequeue();
-            StartAgsTask(item, false);
         }
 
         private static void StartAgsTask(AgsTaskBase task, bool forceInstantExecute)
@@ -386,7 +392,7 @@ namespace ElreTo
             {
                 return;
             }
-            // Set when any task starts.
+            // Set when any task starts, reset when one completes or stops.
             taskRunningFlag = true;
             task.AddCompleted(task_OnCompleted);
             task.AddStarted(task_OnStarted);
@@ -441,6 +447,7 @@ namespace ElreTo
         /// </summary>
         private static void task_OnStopped(AgsActions action, FeatureStatusType type, short enabled, short disabled)
         {
+            taskRunningFlag = false;
             CallOnSettingChanged(type, action, enabled, disabled);
 
         }
@@ -459,6 +466,7 @@ namespace ElreTo
 
         static void task_OnCompleted(AgsActions action, FeatureStatusType type, short enabled, short disabled)
         {
+            taskRunningFlag = false;
             CallOnSettingChanged(type, action, enabled, disabled);
         }
 

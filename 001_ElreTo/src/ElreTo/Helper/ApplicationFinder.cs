@@ -22,12 +22,15 @@ namespace ElreTo.Helper
         {
             // The toolbar has no single entry in the list. It counts as installed when either the
             // Firefox or the Internet Explorer variant was found.
-            if (GoogleApplicationType.GOOGLE_TOOLBAR == type)
+            lock (Locker)
             {
-                return GetInstalledGoogleApplications().Contains(GoogleApplicationType.TOOLBAR_FIREFOX) ||
-                       GetInstalledGoogleApplications().Contains(GoogleApplicationType.TOOLBAR_INTERNET_EXPLORER);
+                if (GoogleApplicationType.GOOGLE_TOOLBAR == type)
+                {
+                    return GetInstalledGoogleApplications().Contains(GoogleApplicationType.TOOLBAR_FIREFOX) ||
+                           GetInstalledGoogleApplications().Contains(GoogleApplicationType.TOOLBAR_INTERNET_EXPLORER);
+                }
+                return GetInstalledGoogleApplications().Contains(type);
             }
-            return GetInstalledGoogleApplications().Contains(type);
         }
 
         public static List<GoogleApplicationType> GetInstalledGoogleApplications()
@@ -132,7 +135,7 @@ namespace ElreTo.Helper
             {
                 // The WOW6432Node key is tried first and the native key is the fallback. Both
                 // views lead to the same search.
-                var hkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\Internet Explorer") ??
+                using var hkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\Internet Explorer") ??
                            Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\Internet Explorer");
                 if (hkey == null)
                 {
@@ -282,7 +285,7 @@ namespace ElreTo.Helper
         {
             try
             {
-                var hkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\Internet Explorer") ??
+                using var hkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\Internet Explorer") ??
                            Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\Internet Explorer");
                 if (hkey == null)
                 {
@@ -350,8 +353,8 @@ namespace ElreTo.Helper
             try
             {
                 // Both registry views are opened up front. Either one alone is enough to continue.
-                var hkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\Internet Explorer");
-                var wowKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\Internet Explorer");
+                using var hkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\Internet Explorer");
+                using var wowKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\Internet Explorer");
                 if (hkey == null && wowKey == null)
                 {
                     return false;

@@ -48,9 +48,8 @@ namespace ElreTo.Helper
             catch (Exception exception)
             {
                 Logger.LogException(exception);
-                // An unparsable stored value yields short.MaxValue, not the default, so callers
-                // see a value outside the 0–2 range used here.
-                return short.MaxValue;
+                // An unparsable stored value falls back to the built-in default as well.
+                return GetDefaultPreference(action);
             }
         }
 
