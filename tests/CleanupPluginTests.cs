@@ -210,6 +210,12 @@ public class CleanupPluginTests : TempProfiles
     [Fact]
     public void LoaderLoadsTheCleanupPluginOnly()
     {
+        // Also from a folder outside the probing path, under a file name that names no assembly there
+        Directory.CreateDirectory(P("plugins"));
+        File.Copy(Path.Combine(Output, "CleanupPlugin.dll"), P(@"plugins\CopiedPlugin.dll"));
+        StaticPluginManager.ReinitPlugins(P("plugins"));
+        Assert.Equal("CleanupPlugin", Assert.Single(StaticPluginManager.PluginList).PluginID);
+
         StaticPluginManager.ReinitPlugins(Output);
         Assert.Equal(new[] { "PluginEntry" }, StaticPluginManager.PluginList.Select(p => p.GetType().Name));
         Assert.Equal("CleanupPlugin", StaticPluginManager.GetPluginByDisplayedName(StaticLanguageManager.language.GetEntry("MENU_CLEANUP")).PluginID);

@@ -73,12 +73,12 @@ namespace PluginManager
                         // starts at index zero.
                         int startOfName = f.LastIndexOf(Path.DirectorySeparatorChar) + 1;
 
-                        // The bare file name is used as the assembly name, so loading resolves by
-                        // name and not by the scanned path.
+                        // The bare file name. The assembly is loaded from the scanned path, not by
+                        // this name, so a plugins folder outside the probing path works too.
                         string className = f.Substring(startOfName, f.Length - startOfName);
 
                         // ... Load the required DLL.
-                        Assembly a = Assembly.Load(className);
+                        Assembly a = Assembly.LoadFrom(dllFile);
 
                         // ... Get all public types of the assembly.
                         Type[] aTypes = a.GetTypes();
