@@ -189,6 +189,19 @@ public class CleanupPluginTests : TempProfiles
     }
 
     [Fact]
+    public void DisabledFlashAndDomOptionsDeleteNothing()
+    {
+        string[] kept = { @"config\Macromedia\Flash Player\#SharedObjects\R1\site.com\a.sol", Firefox + @"a.default\webappsstore.sqlite" };
+        Touch(kept);
+        foreach (int id in new[] { CleanupSchedulingOption.CLEAN_FLASH_PLAYER_COOKIES, CleanupSchedulingOption.CLEAN_DOM_COOKIES })
+        {
+            SchedulingOption option = new PluginEntry().SchedulingOptions.Single(o => o.Id == id);
+            option.ExecuteSchedulingOption(false, option.Browsers.Select(b => b.Type).ToList(), "scheduled", new List<string> { "default" }, null);
+        }
+        AssertGoneAndKept(new string[0], kept);
+    }
+
+    [Fact]
     public void RunningBrowserIsSkippedAndReturned()
     {
         Touch(Chrome + @"Cache\data_0");

@@ -155,20 +155,29 @@ namespace CleanupPlugin.Logic
             switch (this.Id)
             {
                 #region FlashPlayerCookies
-                // Flash, DOM and Silverlight cases run whatever the value of enable is. Flash and
-                // Silverlight also ignore the browser list.
+                // Every option does nothing when enable is false. Flash and Silverlight ignore the
+                // browser list.
                 case CLEAN_FLASH_PLAYER_COOKIES:
+                    if (!enable)
+                        return;
+
                     BrowserLibs.Cleanup.DataManager.StaticDataManager.CleanerManager.flashPlayerCooliesCleaner.CleanFlahCookies();
                     break;
                 #endregion
                 #region DomCookies
                 case CLEAN_DOM_COOKIES:
+                    if (!enable)
+                        return;
+
                     foreach (BrowserType bType in browsers)
                         BrowserLibs.Cleanup.EventManager.StaticActionsHub.DeleteDomCookies(bType);
                     break;
                 #endregion
                 #region SilverlightCookies
                 case CLEAN_SILVERLIGHT_COOKIES:
+                    if (!enable)
+                        return;
+
                     try
                     {
                         // The state file is looked up under the plugin folder below the
