@@ -356,13 +356,15 @@ namespace VersionInfo
             }
             if (str.Length != 0)
             {
-              registryKey = registryKey.OpenSubKey(str, false);
-              if (registryKey != null)
+              RegistryKey subKey = registryKey.OpenSubKey(str, false);
+              if (subKey != null)
               {
-                object obj = registryKey.GetValue("ProductVersion");
+                object obj = subKey.GetValue("ProductVersion");
+                subKey.Close();
                 notAvailable = obj.ToString();
               }
             }
+            registryKey.Close();
           }
         }
         catch

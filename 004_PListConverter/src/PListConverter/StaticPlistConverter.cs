@@ -91,12 +91,18 @@ namespace PListConverter
                 };
             // The header, objects, offset table and trailer are written in file order, and the
             // offset table is built only after every object is written.
-            writer.WriteHeader();
-            writer.WriteEntry(topEntry);
-            writer.BuildOffsetsTable();
-            writer.WriteOffsetsTable();
-            writer.WriteTrailer();
-            writer.Close();
+            try
+            {
+                writer.WriteHeader();
+                writer.WriteEntry(topEntry);
+                writer.BuildOffsetsTable();
+                writer.WriteOffsetsTable();
+                writer.WriteTrailer();
+            }
+            finally
+            {
+                writer.Close();
+            }
         }
 
         /// <summary>
@@ -122,45 +128,51 @@ namespace PListConverter
             string xmlFileName = GetOutFileName(fileName, ".plist", ".xml");
             Print("Reading binary");
             BinaryPListReader reader = new BinaryPListReader(fileName);
-            // The trailer has to be read first, because the offset table's position and entry
-            // width come from it.
-            reader.GetTrailer();
-            Print(String.Format(CultureInfo.CurrentCulture, "  top offset bytes: {0}\n", reader.offsetIntSize));
-            Print(String.Format(CultureInfo.CurrentCulture, "  offset byte size: {0}\n", reader.objectRefSize));
-            Print(String.Format(CultureInfo.CurrentCulture, "Object count: {0}\n", reader.numObjects));
-            Print(String.Format(CultureInfo.CurrentCulture, "    toplevel: {0}\n", reader.topObjectIndex));
-            Print(String.Format(CultureInfo.CurrentCulture, "offsetOffset: {0}\n", reader.offsetTableOffset));
-            // The offset table must be loaded before ReadTopObject, since every object is located
-            // through it.
-            reader.GetOffsetsTable();
-            PListEntry topEntry = reader.ReadTopObject();
-            Print(String.Format(CultureInfo.CurrentCulture, " Int count: {0}\n", reader.intBytes));
-            Print(String.Format(CultureInfo.CurrentCulture, " Float count: {0}\n", reader.containerBytes));
-            Print(String.Format(CultureInfo.CurrentCulture, " Data count: {0}\n", reader.stringBytes));
-            Print("Strings");
-            foreach (string val in reader.uniqueStrings.Keys)
+            try
             {
-                Print(val + "\n");
+                // The trailer has to be read first, because the offset table's position and entry
+                // width come from it.
+                reader.GetTrailer();
+                Print(String.Format(CultureInfo.CurrentCulture, "  top offset bytes: {0}\n", reader.offsetIntSize));
+                Print(String.Format(CultureInfo.CurrentCulture, "  offset byte size: {0}\n", reader.objectRefSize));
+                Print(String.Format(CultureInfo.CurrentCulture, "Object count: {0}\n", reader.numObjects));
+                Print(String.Format(CultureInfo.CurrentCulture, "    toplevel: {0}\n", reader.topObjectIndex));
+                Print(String.Format(CultureInfo.CurrentCulture, "offsetOffset: {0}\n", reader.offsetTableOffset));
+                // The offset table must be loaded before ReadTopObject, since every object is located
+                // through it.
+                reader.GetOffsetsTable();
+                PListEntry topEntry = reader.ReadTopObject();
+                Print(String.Format(CultureInfo.CurrentCulture, " Int count: {0}\n", reader.intBytes));
+                Print(String.Format(CultureInfo.CurrentCulture, " Float count: {0}\n", reader.containerBytes));
+                Print(String.Format(CultureInfo.CurrentCulture, " Data count: {0}\n", reader.stringBytes));
+                Print("Strings");
+                foreach (string val in reader.uniqueStrings.Keys)
+                {
+                    Print(val + "\n");
+                }
+                XmlPListWriter writer = new XmlPListWriter(xmlFileName);
+                writer.WriteXmlHeader();
+                writer.WriteTopXml(topEntry);
+                writer.WriteXmlTrailer();
+                writer.Close();
             }
-            XmlPListWriter writer = new XmlPListWriter(xmlFileName);
-            writer.WriteXmlHeader();
-            writer.WriteTopXml(topEntry);
-            writer.WriteXmlTrailer();
-            writer.Close();
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
         }
 
         /// <summary>
-        /// Makes the output name by replacing the extension after each path separator, then
-        /// appending the new extension if it is still absent. The arguments are used as regex
-        /// patterns, so a "." matches any character.
+        /// Makes the output name: a name that already ends in the new extension (after the old
+        /// one, if present) gets the new extension twice, any other name gets it appended, so the
+        /// output never replaces the input.
         /// </summary>
         static string GetOutFileName(string fileName, string remove, string addIfNotPresent)
         {
             Print(String.Format(CultureInfo.CurrentCulture, "Old file name: {0} replace {1} with {2}\n", fileName, remove, addIfNotPresent));
             string newFileName = HandleEscapes(fileName, remove, addIfNotPresent, "\\");
             newFileName = HandleEscapes(newFileName, remove, addIfNotPresent, "/");
-            if (!Regex.IsMatch(newFileName, addIfNotPresent))
+            if (!newFileName.EndsWith(addIfNotPresent, StringComparison.Ordinal))
             {
                 newFileName += addIfNotPresent;
             }
@@ -171,15 +183,15 @@ namespace PListConverter
         {
             // The separator and extensions are joined into a regex; with "\\" as the escape the
             // pattern starts with a regex escape sequence, not a literal separator.
-            if (Regex.IsMatch(fileName, escape + remove + escape + addIfNotPresent))
+            if (Regex.IsMatch(fileName, escape + remove + escape + addIfNotPresent + "$"))
             {
                 Print("Removing escaped " + remove + escape + addIfNotPresent + "\n");
-                fileName = Regex.Replace(fileName, escape + remove + escape + addIfNotPresent, escape + addIfNotPresent + escape + addIfNotPresent);
+                fileName = Regex.Replace(fileName, escape + remove + escape + addIfNotPresent + "$", addIfNotPresent + addIfNotPresent);
             }
-            else if (Regex.IsMatch(fileName, escape + addIfNotPresent))
+            else if (Regex.IsMatch(fileName, escape + addIfNotPresent + "$"))
             {
                 Print("Removing escaped " + addIfNotPresent + "\n");
-                fileName = Regex.Replace(fileName, escape + addIfNotPresent, escape + addIfNotPresent + escape + addIfNotPresent);
+                fileName = Regex.Replace(fileName, escape + addIfNotPresent + "$", addIfNotPresent + addIfNotPresent);
             }
             Print("File now: " + fileName + "\n");
             return fileName;
