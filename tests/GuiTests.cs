@@ -10,6 +10,7 @@ using Commons;
 using Commons.DataManager;
 using Commons.Enums;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using ElreTo.Helper;
 using PluginManager;
 using Xunit;
@@ -93,6 +94,34 @@ namespace Tests
             });
         }
 
+        // The settings file is empty while the page loads (every load throws); a choice made
+        // afterwards is still saved.
+        [Fact]
+        public void ApplySavesAChoiceAfterTheStoredPreferencesFailedToLoad()
+        {
+            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StaticSettingsKeeper.Settings.ApplicationName, "settings.xml");
+            WithPreferences(new short[] { 1, 1, 2 }, () =>
+            {
+                string saved = File.ReadAllText(file);
+                File.WriteAllText(file, "");
+                AgsConfigControl page;
+                try
+                {
+                    page = new AgsConfigControl();
+                }
+                finally
+                {
+                    File.WriteAllText(file, saved);
+                }
+                using (page)
+                {
+                    Find<ComboBox>(page, "cbReplaceHash").SelectedIndex = 1;
+                    Find<SimpleButton>(page, "simpleButton1").PerformClick();
+                    Assert.Equal(0, PreferencesManager.LoadPreference(AgsActions.REPLACE_HASH));
+                }
+            });
+        }
+
         [Fact]
         public void LanguageChoiceKeepsExactlyOneLanguageChecked()
         {
@@ -110,6 +139,33 @@ namespace Tests
                     Assert.Equal(1, checkedCount());
                     Assert.Equal(CheckState.Checked, list.Items[i].CheckState);
                 }
+            }
+        }
+
+        // With no language files the current language is in no list: OK keeps the stored one.
+        [Fact]
+        public void OkWithNoLanguageCheckedKeepsTheStoredLanguage()
+        {
+            string folder = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StaticLanguageManager).Assembly.CodeBase).LocalPath), "Languages");
+            string key = StaticSettingsKeeper.Settings.ApplicationName + "LanguageCultureName";
+            Func<string> stored = () => StaticSettingsKeeper.Settings.Sk.GetEntry(key)?.Value;
+            string before = stored();
+            Directory.Move(folder, folder + ".moved");
+            try
+            {
+                StaticLanguageManager.InitLanguage();
+                using (SettingsForm form = new SettingsForm())
+                {
+                    form.Show();
+                    Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPage = Find<XtraTabPage>(form, "xtraTabPageGen");
+                    Find<SimpleButton>(Find<GroupControl>(form, "groupControl1"), "simpleButton1").PerformClick();
+                }
+                Assert.Equal(before, stored());
+            }
+            finally
+            {
+                Directory.Move(folder + ".moved", folder);
+                StaticLanguageManager.InitLanguage();
             }
         }
 

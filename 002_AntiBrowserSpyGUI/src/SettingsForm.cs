@@ -118,8 +118,7 @@ namespace AntiBrowserSpy.GUI
                 labelControl1.Text = StaticLanguageManager.language.GetEntry("LanguageSettingsHelp");
                 labelControl3.Text = StaticLanguageManager.language.GetEntry("LanguageSettingsAvailableLanguages");
 
-                labelControl4.Text = labelControl3.Text =
-                                     StaticLanguageManager.language.GetEntry("LanguageSettingsLearnMore");
+                labelControl4.Text = StaticLanguageManager.language.GetEntry("LanguageSettingsLearnMore");
 
                 simpleButton1.Text = StaticLanguageManager.language.GetEntry("LanguageSettingsOK");
 
@@ -209,11 +208,14 @@ namespace AntiBrowserSpy.GUI
             Dispose();
 
             // Keys are the application name plus a fixed suffix, so each application sharing the
-            // settings store keeps its own language.
-            StaticSettingsKeeper.Settings.Sk.SetEntry(StaticSettingsKeeper.Settings.ApplicationName + "LanguageCultureName",
-                                                      li.LanguageCultureName);
-            StaticSettingsKeeper.Settings.Sk.SetEntry(StaticSettingsKeeper.Settings.ApplicationName + "LanguageSubcultureName",
-                                                      li.LanguageSubcultureName);
+            // settings store keeps its own language. With none checked, the stored one is kept.
+            if (li != null)
+            {
+                StaticSettingsKeeper.Settings.Sk.SetEntry(StaticSettingsKeeper.Settings.ApplicationName + "LanguageCultureName",
+                                                          li.LanguageCultureName);
+                StaticSettingsKeeper.Settings.Sk.SetEntry(StaticSettingsKeeper.Settings.ApplicationName + "LanguageSubcultureName",
+                                                          li.LanguageSubcultureName);
+            }
 
             // The restart prompt appears only when InitLanguage returns false.
             var initFailed = !StaticLanguageManager.InitLanguage();

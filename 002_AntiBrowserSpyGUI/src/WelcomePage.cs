@@ -50,7 +50,7 @@ namespace AntiBrowserSpy.GUI
 					Logger.LogException(ex);
 				}
 
-				// This handler is attached here and is not detached in Dispose.
+				// This handler is attached here and is detached in Dispose.
 				StaticDataManager.OverallStatusChanged += new StaticDataManager.GaugeStatusChangedEvent(StaticDataManager_OverallStatusChanged);
 
 				// The offer label is hidden when CreateLowerRoundRectangle gives 400 or when
@@ -150,6 +150,7 @@ namespace AntiBrowserSpy.GUI
 				{
 					components.Dispose();
 				}
+				StaticDataManager.OverallStatusChanged -= new StaticDataManager.GaugeStatusChangedEvent(StaticDataManager_OverallStatusChanged);
 
 				// Exceptions from disposing children or the base class are only logged, so Dispose
 				// never throws.

@@ -273,37 +273,45 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             if (AgsConfigControl.reloadAgsPreferences)
             {
                 AgsConfigControl.initializing = true;
-                var value = PreferencesManager.LoadPreference(action);
-                string textInCombobox;
-                // Stored values do not follow the item order: 0 is ON, 1 is OFF and 2 is LEGACY,
-                // while the items are OFF, ON, LEGACY. For example, a stored 0 selects index 1.
-                // Any other stored value is shown as LEGACY.
-                switch (value)
+                // The guard is cleared even when loading throws, or every later selection change
+                // would return above and no choice would be queued.
+                try
                 {
-                    case 0:
-                        textInCombobox = AgsConfigControl.ON;
-                        break;
-                    case 1:
-                        textInCombobox = AgsConfigControl.OFF;
-                        break;
-                    case 2:
-                        textInCombobox = AgsConfigControl.LEGACY;
-                        break;
-                    default:
-                        textInCombobox = AgsConfigControl.LEGACY;
-                        break;
-                }
-                // The match is made on item text. If no item equals the text, the box keeps index
-                // 0 (OFF).
-                for (var i = 0; i < comboBox.Items.Count; i++)
-                {
-                    if (comboBox.Items[i].Equals(textInCombobox))
+                    var value = PreferencesManager.LoadPreference(action);
+                    string textInCombobox;
+                    // Stored values do not follow the item order: 0 is ON, 1 is OFF and 2 is LEGACY,
+                    // while the items are OFF, ON, LEGACY. For example, a stored 0 selects index 1.
+                    // Any other stored value is shown as LEGACY.
+                    switch (value)
                     {
-                        comboBox.SelectedIndex = i;
-                        break;
+                        case 0:
+                            textInCombobox = AgsConfigControl.ON;
+                            break;
+                        case 1:
+                            textInCombobox = AgsConfigControl.OFF;
+                            break;
+                        case 2:
+                            textInCombobox = AgsConfigControl.LEGACY;
+                            break;
+                        default:
+                            textInCombobox = AgsConfigControl.LEGACY;
+                            break;
+                    }
+                    // The match is made on item text. If no item equals the text, the box keeps index
+                    // 0 (OFF).
+                    for (var i = 0; i < comboBox.Items.Count; i++)
+                    {
+                        if (comboBox.Items[i].Equals(textInCombobox))
+                        {
+                            comboBox.SelectedIndex = i;
+                            break;
+                        }
                     }
                 }
-                AgsConfigControl.initializing = false;
+                finally
+                {
+                    AgsConfigControl.initializing = false;
+                }
             }
             else
             {
