@@ -99,7 +99,7 @@ namespace Tests
         [Fact]
         public void ApplySavesAChoiceAfterTheStoredPreferencesFailedToLoad()
         {
-            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StaticSettingsKeeper.Settings.ApplicationName, "settings.xml");
+            string file = (string)StaticSettingsKeeper.Settings.Sk.GetType().GetField("_file", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(StaticSettingsKeeper.Settings.Sk);
             WithPreferences(new short[] { 1, 1, 2 }, () =>
             {
                 string saved = File.ReadAllText(file);
