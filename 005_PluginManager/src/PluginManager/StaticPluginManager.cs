@@ -65,19 +65,8 @@ namespace PluginManager
                 {
                     try
                     {
-                        // Strips the four-character ".dll" suffix, so "C:\\x\\FooPlugin.dll"
-                        // becomes "C:\\x\\FooPlugin".
-                        string f = dllFile.Substring(0, dllFile.Length - 4);
-
-                        // LastIndexOf returns -1 when there is no path separator, so the name then
-                        // starts at index zero.
-                        int startOfName = f.LastIndexOf(Path.DirectorySeparatorChar) + 1;
-
-                        // The bare file name. The assembly is loaded from the scanned path, not by
-                        // this name, so a plugins folder outside the probing path works too.
-                        string className = f.Substring(startOfName, f.Length - startOfName);
-
-                        // ... Load the required DLL.
+                        // ... Load the required DLL from the scanned path, so a plugins folder
+                        // outside the probing path works too.
                         Assembly a = Assembly.LoadFrom(dllFile);
 
                         // ... Get all public types of the assembly.
