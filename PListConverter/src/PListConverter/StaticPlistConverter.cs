@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using System.Globalization;
 using System.IO;
 using System.Text;
-using StaticPlistConverter2;
 
 namespace PListConverter
 {

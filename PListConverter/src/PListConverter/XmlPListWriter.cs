@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Text;
 using System.Xml;
 
-namespace StaticPlistConverter2
+namespace PListConverter
 {
     /// <summary>
     /// Writes entries as an XML property list in Apple's format.

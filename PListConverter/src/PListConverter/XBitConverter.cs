@@ -1,6 +1,6 @@
 using System;
 
-namespace StaticPlistConverter2
+namespace PListConverter
 {
     /// <summary>
     /// BitConverter with the byte order given by the caller instead of the machine's.

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 
-namespace StaticPlistConverter2
+namespace PListConverter
 {
     /// <summary>
     /// Reads an XML property list and counts the bytes BinaryPListWriter will write for it:

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-namespace StaticPlistConverter2
+namespace PListConverter
 {
     /// <summary>
     /// Writes a bplist00 file: the header, the objects (the top entry is object 0), the offset

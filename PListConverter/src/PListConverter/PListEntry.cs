@@ -1,4 +1,4 @@
-namespace StaticPlistConverter2
+namespace PListConverter
 {
     /// <summary>
     /// One value of a property list. Type is "dict" (Dictionary&lt;string, PListEntry&gt;),

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-namespace StaticPlistConverter2
+namespace PListConverter
 {
     public class BinaryPListReader : IDisposable
     {
