@@ -431,12 +431,12 @@ namespace ElreTo
             }
         }
 
-        static void task_OnDebugInfo(AgsActions action, FeatureStatusType type, short enabled, short disabled)
+        static void task_OnDebugInfo(AgsActions action, FeatureStatusType type, short currentStatus, short presetStatus)
         {
-            System.Diagnostics.Debug.WriteLine("Ags:Task: " + action + " status: " + enabled);
-            if (enabled != CHECK_STATUS_IGNORE)
+            System.Diagnostics.Debug.WriteLine("Ags:Task: " + action + " status: " + currentStatus);
+            if (currentStatus != CHECK_STATUS_IGNORE)
             {
-                System.Diagnostics.Debug.WriteLine("Ags:Task->Status: " + enabled);
+                System.Diagnostics.Debug.WriteLine("Ags:Task->Status: " + currentStatus);
             }
             
         }
@@ -445,10 +445,10 @@ namespace ElreTo
         /// Stopped and completed both raise SettingChanged, so listeners see a final status either
         /// way.
         /// </summary>
-        private static void task_OnStopped(AgsActions action, FeatureStatusType type, short enabled, short disabled)
+        private static void task_OnStopped(AgsActions action, FeatureStatusType type, short currentStatus, short presetStatus)
         {
             taskRunningFlag = false;
-            CallOnSettingChanged(type, action, enabled, disabled);
+            CallOnSettingChanged(type, action, currentStatus, presetStatus);
 
         }
 
@@ -456,21 +456,21 @@ namespace ElreTo
         /// SettingChanged is checked for null before it is raised, so it is safe to call with no
         /// subscribers.
         /// </summary>
-        private static void CallOnSettingChanged(FeatureStatusType type, AgsActions action, short enabled, short disabled)
+        private static void CallOnSettingChanged(FeatureStatusType type, AgsActions action, short currentStatus, short presetStatus)
         {
             if (SettingChanged != null)
             {
-                SettingChanged(type, action, enabled, disabled);
+                SettingChanged(type, action, currentStatus, presetStatus);
             }
         }
 
-        static void task_OnCompleted(AgsActions action, FeatureStatusType type, short enabled, short disabled)
+        static void task_OnCompleted(AgsActions action, FeatureStatusType type, short currentStatus, short presetStatus)
         {
             taskRunningFlag = false;
-            CallOnSettingChanged(type, action, enabled, disabled);
+            CallOnSettingChanged(type, action, currentStatus, presetStatus);
         }
 
-        static void task_OnStarted(AgsActions action, FeatureStatusType type, short enabled, short disabled)
+        static void task_OnStarted(AgsActions action, FeatureStatusType type, short currentStatus, short presetStatus)
         {
             if (TaskStarted != null)
             {
