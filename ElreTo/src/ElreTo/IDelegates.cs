@@ -8,7 +8,7 @@ namespace ElreTo {
     /// <summary>
     /// Carries both the current and the preset value so listeners can compare them.
     /// </summary>
-    public delegate void DelSettingStatusChanged(FeatureStatusType status, AgsActions action, short currentStaus,
+    public delegate void DelSettingStatusChanged(FeatureStatusType status, AgsActions action, short currentStatus,
         short presetStatus);
 
     public delegate void DelGoogleGookiesFound(

@@ -4,6 +4,6 @@ namespace ElreTo.AbstractClasses {
     /// <summary>
     /// Same payload as DelSettingStatusChanged, with the action first.
     /// </summary>
-    public delegate void DelAgsTaskStatusChanged(AgsActions actionType, FeatureStatusType status, short currentStaus,
+    public delegate void DelAgsTaskStatusChanged(AgsActions actionType, FeatureStatusType status, short currentStatus,
         short presetStatus);
 }
