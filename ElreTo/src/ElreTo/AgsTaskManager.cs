@@ -482,19 +482,19 @@ namespace ElreTo
         {
             // The delegate is copied to a local first, so an unsubscribe between the null check
             // and the call cannot cause a null call.
-            var e = TrackingCookiesFound;
-            if (e != null)
+            var handler = TrackingCookiesFound;
+            if (handler != null)
             {
-                e(cookies);
+                handler(cookies);
             }
         }
 
         internal static void RaiseYoutubeCookiesFound(List<AbCookiesLib.BrowserCookiePair> cookies)
         {
-            var e = YoutubeCookiesFound;
-            if (e != null)
+            var handler = YoutubeCookiesFound;
+            if (handler != null)
             {
-                e(cookies);
+                handler(cookies);
             }
         }
 
