@@ -41,9 +41,7 @@ namespace ElreTo.Helper
             }
             try
             {
-                string strValue = entry.Value;
-                var res = (short.Parse(strValue));
-                return res;
+                return short.Parse(entry.Value);
             }
             catch (Exception exception)
             {
