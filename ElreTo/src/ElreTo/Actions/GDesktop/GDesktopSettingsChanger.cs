@@ -11,7 +11,7 @@ namespace ElreTo.Actions.GDesktop
         #endregion constructor
         private static  readonly object SetCheckboxStatusLock=new object();
 
-	    private static int SetcheckboxTmp = 2;
+	    private static int LastWriteProbeResult = 2;
 
 	    /// <summary>
 	    /// Only "sidebar.display" is handled; every other name reports success without doing
@@ -162,13 +162,13 @@ namespace ElreTo.Actions.GDesktop
                 }
                 // Encryption must also succeed, otherwise the probe reports no write access.
                 File.Encrypt(sidebarStatusFile);
-                SetcheckboxTmp= 1;
+                LastWriteProbeResult= 1;
                 return true;
             }
             catch(System.Exception ex)
             {
                 Logger.LogExpectedException(ex);
-                SetcheckboxTmp =0;
+                LastWriteProbeResult =0;
                 return false;
             }
             finally
