@@ -113,8 +113,8 @@ namespace ElreTo.Actions.GDesktop
                     Logger.LogError("folder " + settingsFolder + " doesn't exist");
                     return 4;
                 }
-                DirectoryInfo settingsfolder = new DirectoryInfo(settingsFolder);
-                bool isEncrypted = (FileAttributes.Encrypted == (FileAttributes.Encrypted & settingsfolder.Attributes));
+                DirectoryInfo settingsFolderInfo = new DirectoryInfo(settingsFolder);
+                bool isEncrypted = (FileAttributes.Encrypted == (FileAttributes.Encrypted & settingsFolderInfo.Attributes));
                 if (!isEncrypted)
                 {
                     if (!CheckSettingsFolderForWritePermission(settingsFolder))
