@@ -56,16 +56,14 @@ namespace AntiBrowserSpy.GUI
             // stays empty, while the rest of the form still opens.
             try
             {
-                AgsConfig.AgsConfigControl o;
                 var agsCfgControl =
-                    o =
                     new AntiBrowserSpy.GUI.AgsConfig.AgsConfigControl
                     {
                         Dock = DockStyle.Fill
                     };
 
-                xtraTabPageGoog.Controls.Add(o);
-                o.SettingsSaved += suggestionSettingsControl_SettingsSaved;
+                xtraTabPageGoog.Controls.Add(agsCfgControl);
+                agsCfgControl.SettingsSaved += suggestionSettingsControl_SettingsSaved;
             }
             catch (Exception ex)
             {
