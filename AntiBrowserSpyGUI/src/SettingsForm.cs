@@ -22,7 +22,7 @@ namespace AntiBrowserSpy.GUI
     public partial class SettingsForm : XtraForm
     {
         private Dictionary<string, LanguageInfo> dictAllLanguages;
-        private LanguageInfo li;
+        private LanguageInfo selectedLanguage;
         public static EventHandler RestartForced;
 
         /// <summary>
@@ -143,8 +143,8 @@ namespace AntiBrowserSpy.GUI
                 checkedListBoxControlAvailLanguages.Items.Add(languageName);
             }
 
-            // Only the item matching the current language is checked. If none matches, li stays
-            // null until the user checks one.
+            // Only the item matching the current language is checked. If none matches,
+            // selectedLanguage stays null until the user checks one.
             for (var i = 0; i < checkedListBoxControlAvailLanguages.Items.Count; i++)
             {
                 var language = checkedListBoxControlAvailLanguages.Items[i].ToString();
@@ -153,7 +153,7 @@ namespace AntiBrowserSpy.GUI
                     continue;
                 }
                 checkedListBoxControlAvailLanguages.Items[i].CheckState = CheckState.Checked;
-                li = StaticLanguageManager.language;
+                selectedLanguage = StaticLanguageManager.language;
             }
         }
 
@@ -174,7 +174,7 @@ namespace AntiBrowserSpy.GUI
                 }
                 // Item text is the dictionary key, because InitAllLanguages added both from the
                 // same LanguageName.
-                li =
+                selectedLanguage =
                     dictAllLanguages[
                         checkedListBoxControlAvailLanguages.Items[e.Index].ToString()];
             }
@@ -207,12 +207,12 @@ namespace AntiBrowserSpy.GUI
 
             // Keys are the application name plus a fixed suffix, so each application sharing the
             // settings store keeps its own language. With none checked, the stored one is kept.
-            if (li != null)
+            if (selectedLanguage != null)
             {
                 StaticSettingsKeeper.Settings.Sk.SetEntry(StaticSettingsKeeper.Settings.ApplicationName + "LanguageCultureName",
-                                                          li.LanguageCultureName);
+                                                          selectedLanguage.LanguageCultureName);
                 StaticSettingsKeeper.Settings.Sk.SetEntry(StaticSettingsKeeper.Settings.ApplicationName + "LanguageSubcultureName",
-                                                          li.LanguageSubcultureName);
+                                                          selectedLanguage.LanguageSubcultureName);
             }
 
             // The restart prompt appears only when InitLanguage returns false.
