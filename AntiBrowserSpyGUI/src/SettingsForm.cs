@@ -216,8 +216,8 @@ namespace AntiBrowserSpy.GUI
             }
 
             // The restart prompt appears only when InitLanguage returns false.
-            var initFailed = !StaticLanguageManager.InitLanguage();
-            if (initFailed)
+            var languageChanged = !StaticLanguageManager.InitLanguage();
+            if (languageChanged)
             {
                 StaticLanguageManager.RelocalizeAllComponents();
                 var restForm = new RestartApplicationForm();
