@@ -145,7 +145,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
                 // The preferences manager needs its settings source before the handlers start
                 // loading values.
                 PreferencesManager.SettingsKeeper = Commons.StaticSettingsKeeper.Settings.Sk;
-                AgsConfigControl.ConfigureComboBoxes((Control)this);
+                AgsConfigControl.ConfigureComboBoxes(this);
                 // From here on, selection changes are treated as user edits and queued for saving.
                 AgsConfigControl.reloadAgsPreferences = false;
             }
