@@ -315,9 +315,9 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             }
             else
             {
-                // 32767 (short.MaxValue) marks text that matched none of the three options. In
-                // that case nothing is queued.
-                short value = 32767;
+                // short.MaxValue marks text that matched none of the three options. In that case
+                // nothing is queued.
+                short value = short.MaxValue;
                 if (comboBox.Text.Equals(AgsConfigControl.OFF))
                 {
                     value = 1;
@@ -330,7 +330,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
                 {
                     value = 2;
                 }
-                if (value >= 32767)
+                if (value >= short.MaxValue)
                 {
                     return;
                 }
