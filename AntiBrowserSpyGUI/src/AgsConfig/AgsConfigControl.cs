@@ -645,7 +645,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
         /// The click handler for all six Apply buttons. SettingsSaved is raised with true only
         /// after SaveAll has written the queued choices.
         /// </summary>
-        private void simpleButton3_Click(object sender, EventArgs e)
+        private void applyButton_Click(object sender, EventArgs e)
         {
             AgsConfigControl.SaveAll();
             if (this.SettingsSaved != null)
@@ -1687,7 +1687,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             this.simpleButton1.Size = new System.Drawing.Size(263, 54);
             this.simpleButton1.TabIndex = 9;
             this.simpleButton1.Text = "Apply";
-            this.simpleButton1.Click += new System.EventHandler(this.simpleButton3_Click);
+            this.simpleButton1.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // xtraTabPage1
             // 
@@ -1707,7 +1707,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             this.simpleButton2.Size = new System.Drawing.Size(263, 54);
             this.simpleButton2.TabIndex = 15;
             this.simpleButton2.Text = "Apply";
-            this.simpleButton2.Click += new System.EventHandler(this.simpleButton3_Click);
+            this.simpleButton2.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // xtraTabPage3
             // 
@@ -1727,7 +1727,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             this.simpleButton3.Size = new System.Drawing.Size(263, 54);
             this.simpleButton3.TabIndex = 10;
             this.simpleButton3.Text = "Apply";
-            this.simpleButton3.Click += new System.EventHandler(this.simpleButton3_Click);
+            this.simpleButton3.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // xtraTabPage4
             // 
@@ -1747,7 +1747,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             this.simpleButton4.Size = new System.Drawing.Size(263, 54);
             this.simpleButton4.TabIndex = 11;
             this.simpleButton4.Text = "Apply";
-            this.simpleButton4.Click += new System.EventHandler(this.simpleButton3_Click);
+            this.simpleButton4.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // xtraTabPage5
             // 
@@ -1767,7 +1767,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             this.simpleButton5.Size = new System.Drawing.Size(263, 54);
             this.simpleButton5.TabIndex = 13;
             this.simpleButton5.Text = "Apply";
-            this.simpleButton5.Click += new System.EventHandler(this.simpleButton3_Click);
+            this.simpleButton5.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // xtraTabPage6
             // 
@@ -1787,7 +1787,7 @@ namespace AntiBrowserSpy.GUI.AgsConfig
             this.simpleButton6.Size = new System.Drawing.Size(263, 54);
             this.simpleButton6.TabIndex = 16;
             this.simpleButton6.Text = "Apply";
-            this.simpleButton6.Click += new System.EventHandler(this.simpleButton3_Click);
+            this.simpleButton6.Click += new System.EventHandler(this.applyButton_Click);
             // 
             // AgsConfigControl
             // 
