@@ -3,5 +3,5 @@ namespace CleanupPlugin.GUI.UserControls
     /// <summary>
     /// Reports a status change; isOk carries the new state.
     /// </summary>
-    public delegate void d_StausChanged(bool isOk);
+    public delegate void d_StatusChanged(bool isOk);
 }
