@@ -28,7 +28,7 @@ namespace CleanupPlugin
             try
             {
                 this.GeneratePredefinedSchedulingOptions();
-                // Subscribes to a static event. Each new Plugin instance adds another handler.
+                // Subscribes to a static event. Each new PluginEntry instance adds another handler.
                 StaticActionsHub.PluginSelected +=
                     new EventHandler(Plugin_PluginSelected);
             }
