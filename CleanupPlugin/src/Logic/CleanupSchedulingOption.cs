@@ -34,7 +34,7 @@ namespace CleanupPlugin.Logic
         /// Filled by GetSelectedCookiesPatterns while RefreshAndGetCookieLists runs, then read in
         /// the same loop pass.
         /// </summary>
-        private List<BrowserLibs.DataManager.Cookies.CookieListItem> protectedList = new List<BrowserLibs.DataManager.Cookies.CookieListItem>();
+        private List<BrowserLibs.DataManager.Cookies.CookieListItem> unprotectedCookies = new List<BrowserLibs.DataManager.Cookies.CookieListItem>();
         private BrowserType browserType;
 
         public CleanupSchedulingOption(string pluginId) : base(pluginId) { }
@@ -206,15 +206,15 @@ namespace CleanupPlugin.Logic
                     {
                         try
                         {
-                            // Expected to raise CookieListRefreshed, which updates protectedList
+                            // Expected to raise CookieListRefreshed, which updates unprotectedCookies
                             // and browserType.
                             BrowserLibs.Cleanup.CookieDataManager.RefreshAndGetCookieLists(bType);
                             List<BrowserLibs.DataManager.Cookies.CookieListItem> cookiesToDelet = new List<BrowserLibs.DataManager.Cookies.CookieListItem>();
 
                             // Copies the list so the delete call gets its own list instance,
                             // separate from the field.
-                            if (protectedList != null)
-                                foreach (BrowserLibs.DataManager.Cookies.CookieListItem item in protectedList)
+                            if (unprotectedCookies != null)
+                                foreach (BrowserLibs.DataManager.Cookies.CookieListItem item in unprotectedCookies)
                                     cookiesToDelet.Add(item);
 
                             switch (bType)
@@ -315,7 +315,7 @@ namespace CleanupPlugin.Logic
                 if (protectedList)
                     return;
 
-                this.protectedList = listOfCookies;
+                this.unprotectedCookies = listOfCookies;
                 browserType = bType;
             }
             catch (Exception ex) { Logger.LogException(ex); }
