@@ -12,8 +12,8 @@ namespace PListConverter
     /// </summary>
     public class BinaryPListWriter
     {
-        internal int maxIntLength;           // number of objects
-        internal byte offsetTableOffsetSize; // width of an object reference
+        internal int objectCount;            // number of objects
+        internal byte objectRefSize;         // width of an object reference
         internal byte offsetEntrySize;       // width of an offset table entry
         internal int dataSectionLength;      // header plus objects: where the offset table starts
         internal int padding;                // zero bytes between the objects and the offset table
@@ -52,9 +52,9 @@ namespace PListConverter
 
         public void BuildOffsetsTable()
         {
-            if (offsets.Count != maxIntLength)
+            if (offsets.Count != objectCount)
             {
-                throw new InvalidOperationException("Wrote " + offsets.Count + " objects, expected " + maxIntLength);
+                throw new InvalidOperationException("Wrote " + offsets.Count + " objects, expected " + objectCount);
             }
             offsetsTable = new byte[offsets.Count * offsetEntrySize];
             for (int i = 0; i < offsets.Count; i++)
@@ -82,8 +82,8 @@ namespace PListConverter
             // top object's index and the offset table's position as 64-bit big-endian numbers.
             Write(new byte[6]);
             outStream.WriteByte(offsetEntrySize);
-            outStream.WriteByte(offsetTableOffsetSize);
-            WriteBigEndian(maxIntLength, 8);
+            outStream.WriteByte(objectRefSize);
+            WriteBigEndian(objectCount, 8);
             WriteBigEndian(0, 8);
             WriteBigEndian(dataSectionLength + padding, 8);
         }
@@ -117,11 +117,11 @@ namespace PListConverter
                     WriteMarker(0xD0, dict.Count);
                     foreach (string key in dict.Keys)
                     {
-                        WriteBigEndian(Add(new PListEntry("string", key), objects), offsetTableOffsetSize);
+                        WriteBigEndian(Add(new PListEntry("string", key), objects), objectRefSize);
                     }
                     foreach (PListEntry value in dict.Values)
                     {
-                        WriteBigEndian(Add(value, objects), offsetTableOffsetSize);
+                        WriteBigEndian(Add(value, objects), objectRefSize);
                     }
                     break;
                 case "array":
@@ -129,7 +129,7 @@ namespace PListConverter
                     WriteMarker(0xA0, array.Length);
                     foreach (PListEntry item in array)
                     {
-                        WriteBigEndian(Add(item, objects), offsetTableOffsetSize);
+                        WriteBigEndian(Add(item, objects), objectRefSize);
                     }
                     break;
                 case "string":

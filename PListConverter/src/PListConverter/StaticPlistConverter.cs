@@ -82,8 +82,8 @@ namespace PListConverter
             // The writer takes its sizes from these precomputed values, so the counts from
             // ReadEntry must be complete before it is built.
             BinaryPListWriter writer = new BinaryPListWriter(binFileName) {
-                maxIntLength = reader.objectCount,
-                offsetTableOffsetSize = (byte)offsetsBytesCount,
+                objectCount = reader.objectCount,
+                objectRefSize = (byte)offsetsBytesCount,
                 offsetEntrySize = (byte)topOffsetBytes,
                 dataSectionLength = paddingSize, 
                 padding = 0
