@@ -379,7 +379,7 @@ namespace VersionInfo
     {
       // The current user's hive is searched before the local machine's. A null result means
       // nothing matched and becomes NotAvailable.
-      return VersionInfo.GetOpearaVersionFromRegistryKey((IEnumerable<RegistryKey>) new List<RegistryKey>()
+      return VersionInfo.GetOpearaVersionFromRegistryKey(new List<RegistryKey>()
       {
         Registry.CurrentUser,
         Registry.LocalMachine
@@ -441,7 +441,7 @@ namespace VersionInfo
           }
         }
       }
-      return (string) null;
+      return null;
     }
 
     public static string ObtainSafariBrowserVersion()
