@@ -236,8 +236,7 @@ namespace VersionInfo
             }
           }
         }
-        str = string.IsNullOrEmpty(latestVersion) ? Resources.NotAvailable : latestVersion;
-        return str;
+        return string.IsNullOrEmpty(latestVersion) ? Resources.NotAvailable : latestVersion;
       }
       catch
       {
@@ -263,8 +262,7 @@ namespace VersionInfo
           // an empty string rather than NotAvailable.
           if (str1.StartsWith("2.0"))
           {
-            str = str1;
-            return str;
+            return str1;
           }
         }
       }
@@ -287,10 +285,9 @@ namespace VersionInfo
           registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Google\\Chrome\\BLBeacon") ?? Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Google\\Chrome\\Update");
         if (registryKey == null)
           return Resources.NotAvailable;
-        object obj = registryKey.GetValue("version");
         // If the key exists but has no "version" value, ToString throws and the catch returns
         // NotAvailable.
-        str = obj.ToString();
+        str = registryKey.GetValue("version").ToString();
       }
       catch
       {
@@ -315,8 +312,7 @@ namespace VersionInfo
         }
         else
         {
-          object obj2 = registryKey.GetValue("version");
-          str = obj2.ToString();
+          str = registryKey.GetValue("version").ToString();
         }
       }
       catch
@@ -473,8 +469,7 @@ namespace VersionInfo
                     object obj2 = registryKey2.GetValue("version");
                     if (obj2 != null)
                     {
-                      str1 = obj2.ToString();
-                      return str1;
+                      return obj2.ToString();
                     }
                   }
                 }
