@@ -205,7 +205,7 @@ namespace VersionInfo
 
     public static string ObtainFfBrowserVersion()
     {
-      string str = string.Empty;
+      string version = string.Empty;
       try
       {
         // The 64-bit view is tried first, then the 32-bit Wow6432Node view.
@@ -214,21 +214,21 @@ namespace VersionInfo
           return Resources.NotAvailable;
         string[] subKeyNames = registryKey.GetSubKeyNames();
         string latestVersion = string.Empty;
-        int num1 = 0;
-        foreach (string str1 in subKeyNames)
+        int latestMajor = 0;
+        foreach (string subKeyName in subKeyNames)
         {
-          if (!string.IsNullOrEmpty(str1))
+          if (!string.IsNullOrEmpty(subKeyName))
           {
             try
             {
               // Only the first character of each subkey name is compared. For example, "9.0" beats
               // "3.6", but "10.0" counts as 1 and loses to "9.0". Names that do not start with a
               // digit are skipped.
-              int num2 = int.Parse(str1.Substring(0, 1));
-              if (num2 > num1)
+              int major = int.Parse(subKeyName.Substring(0, 1));
+              if (major > latestMajor)
               {
-                num1 = num2;
-                latestVersion = str1;
+                latestMajor = major;
+                latestVersion = subKeyName;
               }
             }
             catch (Exception)
@@ -240,14 +240,14 @@ namespace VersionInfo
       }
       catch
       {
-        str = Resources.NotAvailable;
+        version = Resources.NotAvailable;
       }
-      return str;
+      return version;
     }
 
     public static string ObtainFF2BrowserVersion()
     {
-      string str = string.Empty;
+      string version = string.Empty;
       try
       {
         RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Mozilla\\Mozilla Firefox");
@@ -256,26 +256,26 @@ namespace VersionInfo
         if (registryKey == null)
           return Resources.NotAvailable;
         string[] subKeyNames = registryKey.GetSubKeyNames();
-        foreach (string str1 in subKeyNames)
+        foreach (string subKeyName in subKeyNames)
         {
           // Returns the first subkey whose name starts with "2.0". If none matches, the result is
           // an empty string rather than NotAvailable.
-          if (str1.StartsWith("2.0"))
+          if (subKeyName.StartsWith("2.0"))
           {
-            return str1;
+            return subKeyName;
           }
         }
       }
       catch
       {
-        str = Resources.NotAvailable;
+        version = Resources.NotAvailable;
       }
-      return str;
+      return version;
     }
 
     public static string ObtainChromeBrowserVersion()
     {
-      string str;
+      string version;
       try
       {
         // The current user's hive is checked before the machine-wide 32-bit view. BLBeacon is
@@ -287,77 +287,77 @@ namespace VersionInfo
           return Resources.NotAvailable;
         // If the key exists but has no "version" value, ToString throws and the catch returns
         // NotAvailable.
-        str = registryKey.GetValue("version").ToString();
+        version = registryKey.GetValue("version").ToString();
       }
       catch
       {
-        str = Resources.NotAvailable;
+        version = Resources.NotAvailable;
       }
-      return str;
+      return version;
     }
 
     public static string ObtainIEBrowserVersion()
     {
-      string str;
+      string version;
       try
       {
         RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer");
         if (registryKey == null)
           return Resources.NotAvailable;
         // svcVersion is preferred when present. Otherwise "version" is used.
-        object obj1 = registryKey.GetValue("svcVersion");
-        if (obj1 != null)
+        object svcVersion = registryKey.GetValue("svcVersion");
+        if (svcVersion != null)
         {
-          str = obj1.ToString();
+          version = svcVersion.ToString();
         }
         else
         {
-          str = registryKey.GetValue("version").ToString();
+          version = registryKey.GetValue("version").ToString();
         }
       }
       catch
       {
-        str = Resources.NotAvailable;
+        version = Resources.NotAvailable;
       }
-      return str;
+      return version;
     }
 
     public static string ObtainNavigatorBrowserVersion()
     {
-      string notAvailable = Resources.NotAvailable;
-      string[] strArray = new string[2]
+      string version = Resources.NotAvailable;
+      string[] mimeKeyNames = new string[2]
       {
         "SOFTWARE\\Classes\\MIME\\Database\\Content Type\\application/navigator",
         "SOFTWARE\\Classes\\MIME\\Database\\Content Type\\application/x-navigator"
       };
       // Both MIME keys are searched. A version found under the second key replaces one from the
       // first, and an error on the second key resets the result to NotAvailable.
-      foreach (string name1 in strArray)
+      foreach (string mimeKeyName in mimeKeyNames)
       {
         try
         {
-          RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(name1);
+          RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(mimeKeyName);
           if (registryKey != null)
           {
             string[] subKeyNames = registryKey.GetSubKeyNames();
-            string str = string.Empty;
-            foreach (string name2 in subKeyNames)
+            string productKeyName = string.Empty;
+            foreach (string subKeyName in subKeyNames)
             {
               // Only the first subkey whose name begins with this prefix is used.
-              if (name2.StartsWith("{89820200"))
+              if (subKeyName.StartsWith("{89820200"))
               {
-                str = name2;
+                productKeyName = subKeyName;
                 break;
               }
             }
-            if (str.Length != 0)
+            if (productKeyName.Length != 0)
             {
-              RegistryKey subKey = registryKey.OpenSubKey(str, false);
+              RegistryKey subKey = registryKey.OpenSubKey(productKeyName, false);
               if (subKey != null)
               {
-                object obj = subKey.GetValue("ProductVersion");
+                object productVersion = subKey.GetValue("ProductVersion");
                 subKey.Close();
-                notAvailable = obj.ToString();
+                version = productVersion.ToString();
               }
             }
             registryKey.Close();
@@ -365,10 +365,10 @@ namespace VersionInfo
         }
         catch
         {
-          notAvailable = Resources.NotAvailable;
+          version = Resources.NotAvailable;
         }
       }
-      return notAvailable;
+      return version;
     }
 
     public static string ObtainOperaBrowserVersion()
@@ -389,41 +389,41 @@ namespace VersionInfo
       // The search text is matched case-insensitively against ApplicationName by upper-casing both
       // sides.
       searchString = searchString.ToUpper();
-      string[] strArray = new string[2]
+      string[] mimeKeyNames = new string[2]
       {
         "SOFTWARE\\Classes\\MIME\\Database\\Content Type\\application/navigator",
         "SOFTWARE\\Classes\\MIME\\Database\\Content Type\\application/x-navigator"
       };
-      foreach (RegistryKey key1 in keyList)
+      foreach (RegistryKey rootKey in keyList)
       {
-        foreach (string subkey in strArray)
+        foreach (string mimeKeyName in mimeKeyNames)
         {
-          RegistryKey key2 = key1.OpenSubKey(subkey);
-          if (key2 != null)
+          RegistryKey mimeKey = rootKey.OpenSubKey(mimeKeyName);
+          if (mimeKey != null)
           {
-            foreach (string subKeyName in key2.GetSubKeyNames())
+            foreach (string subKeyName in mimeKey.GetSubKeyNames())
             {
               // A failing subkey, for example a value that is not a string, is skipped and the
               // search continues.
               try
               {
-                RegistryKey key3 = key2.OpenSubKey(subKeyName);
-                if (key3 != null)
+                RegistryKey applicationKey = mimeKey.OpenSubKey(subKeyName);
+                if (applicationKey != null)
                 {
-                  object objectValue1 = key3.GetValue("ApplicationName");
-                  if (objectValue1 != null)
+                  object applicationNameValue = applicationKey.GetValue("ApplicationName");
+                  if (applicationNameValue != null)
                   {
-                    string str1 = (string) objectValue1;
-                    if (!string.IsNullOrEmpty(str1))
+                    string applicationName = (string) applicationNameValue;
+                    if (!string.IsNullOrEmpty(applicationName))
                     {
-                      if (str1.ToUpper().Contains(searchString))
+                      if (applicationName.ToUpper().Contains(searchString))
                       {
-                        object objectValue2 = key3.GetValue("ProductVersion");
-                        if (objectValue2 != null)
+                        object productVersionValue = applicationKey.GetValue("ProductVersion");
+                        if (productVersionValue != null)
                         {
-                          string str2 = (string) objectValue2;
-                          if (!string.IsNullOrEmpty(str2))
-                            return str2;
+                          string productVersion = (string) productVersionValue;
+                          if (!string.IsNullOrEmpty(productVersion))
+                            return productVersion;
                         }
                       }
                     }
@@ -442,34 +442,34 @@ namespace VersionInfo
 
     public static string ObtainSafariBrowserVersion()
     {
-      string str1 = Resources.NotAvailable;
-      string[] strArray = new string[2]
+      string version = Resources.NotAvailable;
+      string[] keyNames = new string[2]
       {
         "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\safari.exe",
         "SOFTWARE\\Clients\\StartMenuInternet\\SAFARI\\shell"
       };
-      foreach (string name1 in strArray)
+      foreach (string keyName in keyNames)
       {
         try
         {
-          RegistryKey registryKey1 = Registry.LocalMachine.OpenSubKey(name1);
-          if (registryKey1 != null)
+          RegistryKey key = Registry.LocalMachine.OpenSubKey(keyName);
+          if (key != null)
           {
-            foreach (string name2 in registryKey1.GetSubKeyNames())
+            foreach (string subKeyName in key.GetSubKeyNames())
             {
-              RegistryKey registryKey2 = registryKey1.OpenSubKey(name2);
-              if (registryKey2 != null)
+              RegistryKey subKey = key.OpenSubKey(subKeyName);
+              if (subKey != null)
               {
-                object obj1 = registryKey2.GetValue("Path");
-                if (obj1 != null)
+                object path = subKey.GetValue("Path");
+                if (path != null)
                 {
                   // The match is case-sensitive on this exact spelling.
-                  if (obj1.ToString().Contains("APple Computer"))
+                  if (path.ToString().Contains("APple Computer"))
                   {
-                    object obj2 = registryKey2.GetValue("version");
-                    if (obj2 != null)
+                    object versionValue = subKey.GetValue("version");
+                    if (versionValue != null)
                     {
-                      return obj2.ToString();
+                      return versionValue.ToString();
                     }
                   }
                 }
@@ -477,15 +477,15 @@ namespace VersionInfo
             }
             // Reached when the key exists but no subkey gave a version. The loop then goes on to
             // the next path.
-            str1 = Resources.NotAvailable;
+            version = Resources.NotAvailable;
           }
         }
         catch
         {
-          str1 = Resources.NotAvailable;
+          version = Resources.NotAvailable;
         }
       }
-      return str1;
+      return version;
     }
   }
 }
