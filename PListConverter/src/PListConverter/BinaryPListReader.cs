@@ -267,8 +267,7 @@ namespace PListConverter
             PListEntry[] rtn = new PListEntry[size];
             for (int i = 0; i < size; i++)
             {
-                PListEntry item = ReadObject(list[i]);
-                rtn[i] = item;
+                rtn[i] = ReadObject(list[i]);
             }
             containerBytes++;
             return new PListEntry("array", rtn);
