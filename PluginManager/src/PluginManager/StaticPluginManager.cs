@@ -67,12 +67,12 @@ namespace PluginManager
                     {
                         // ... Load the required DLL from the scanned path, so a plugins folder
                         // outside the probing path works too.
-                        Assembly a = Assembly.LoadFrom(dllFile);
+                        Assembly assembly = Assembly.LoadFrom(dllFile);
 
                         // ... Get all public types of the assembly.
-                        Type[] aTypes = a.GetTypes();
+                        Type[] types = assembly.GetTypes();
 
-                        foreach (Type type in aTypes)
+                        foreach (Type type in types)
                         {
                             if (type.Name.Equals("PluginEntry"))
                             {
