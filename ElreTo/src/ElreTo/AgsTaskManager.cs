@@ -172,7 +172,7 @@ namespace ElreTo
                     task = new FirefoxFeatureToggle(status);
                     break;
                 case AgsActions.ToolbarCombinedSetting:
-                    task = new ChromeCombinedSetting(status);
+                    task = new ToolbarCombinedSetting(status);
                     break;
                 case AgsActions.ToolbarSync:
                     task = new ToolbarSyncTask(status);

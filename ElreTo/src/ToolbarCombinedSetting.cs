@@ -5,11 +5,11 @@ using ElreTo.AbstractClasses;
 /// <summary>
 /// Writes the same on/off value to both the registry setting and the Firefox preference.
 /// </summary>
-class ChromeCombinedSetting : AgsTaskBase
+class ToolbarCombinedSetting : AgsTaskBase
 {
-    protected ChromeCombinedSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
+    protected ToolbarCombinedSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public ChromeCombinedSetting (Int16 aStatus) : base(AgsActions.ToolbarCombinedSetting, aStatus) { }
+    public ToolbarCombinedSetting (Int16 aStatus) : base(AgsActions.ToolbarCombinedSetting, aStatus) { }
 
     public override void ApplySetting()
     {
