@@ -178,7 +178,7 @@ namespace ElreTo
                     task = new ToolbarSyncTask(status);
                     break;
                 case AgsActions.TrackingCookies:
-                    task = new CookieCleanerSetting(status);
+                    task = new TrackingCookieTask(status);
                     break;
                 case AgsActions.YoutubeCookies:
                     task = new YoutubeCookieTask(status);

@@ -14,11 +14,11 @@ using BrowserLibs.Settings.GoogleChorme;
 /// Status 5 deletes tracking cookies; 2 only refreshes the report. GetSettingValue returns 6 while
 /// any cookies are found, 5 otherwise.
 /// </summary>
-class CookieCleanerSetting : AgsTaskBase
+class TrackingCookieTask : AgsTaskBase
 {
-    protected CookieCleanerSetting(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
+    protected TrackingCookieTask(AgsActions aType, Int16 aStatus) : base(aType, aStatus) { }
 
-    public CookieCleanerSetting(Int16 aStatus): base(AgsActions.TrackingCookies, aStatus) { }
+    public TrackingCookieTask(Int16 aStatus): base(AgsActions.TrackingCookies, aStatus) { }
     /// <summary>
     /// Serializes cookie reads so the found-cookies event is raised for one scan at a time.
     /// </summary>
