@@ -55,7 +55,7 @@ class EarthRegistrySetting : AgsTaskBase
     public override Int16 GetSettingValue()
     {
         Object value;
-        String value2;
+        String text;
 
         using RegistryKey key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730));
 
@@ -65,8 +65,8 @@ class EarthRegistrySetting : AgsTaskBase
         value = key.GetValue(StringDecoder.DecodeString(-703837818));
         if (value == null) return (Int16)0;
 
-        value2 = value.ToString();
+        text = value.ToString();
 
-        return (Int16)(value2.Equals(StringDecoder.DecodeString(-703837803)) ? 0 : 1);
+        return (Int16)(text.Equals(StringDecoder.DecodeString(-703837803)) ? 0 : 1);
     }
 }

@@ -59,8 +59,8 @@ sealed class GDesktopSyncTask : AgsTaskBase
 
                 // The registry write is followed by the sidebar change; a false result leaves the
                 // task uncompleted.
-                bool status =  GDesktopSettingsChanger.SetCheckbox(SettingsStringNames.Sidebar, this.status);
-                if(status)
+                bool done =  GDesktopSettingsChanger.SetCheckbox(SettingsStringNames.Sidebar, this.status);
+                if(done)
                     RaiseCompleted();
             }
         }
@@ -101,8 +101,8 @@ sealed class GDesktopSyncTask : AgsTaskBase
                 return 1;
             else
             {
-                string value2 = value.ToString();
-                return (short)(value2.Equals("0") ? 0 : 1);
+                string text = value.ToString();
+                return (short)(text.Equals("0") ? 0 : 1);
             }
         }
         catch (System.Exception ex)

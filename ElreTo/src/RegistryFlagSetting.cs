@@ -45,7 +45,7 @@ class RegistryFlagSetting : AgsTaskBase
     public override Int16 GetSettingValue()
     {
         Object value;
-        String value2;
+        String text;
 
         using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Google Desktop\mouse state\Cancel\Albert");
 
@@ -56,9 +56,9 @@ class RegistryFlagSetting : AgsTaskBase
         value = key.GetValue("state");
         if (value == null) return (Int16)4;
 
-        value2 = value.ToString();
+        text = value.ToString();
 
         // Any value other than "0" counts as 1.
-        return (Int16)(value2.Equals("0") ? 0 : 1);
+        return (Int16)(text.Equals("0") ? 0 : 1);
     }
 }

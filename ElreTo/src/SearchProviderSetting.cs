@@ -54,7 +54,7 @@ class SearchProviderSetting : AgsTaskBase
     private static void saveRegValues()
     {
         Object value;
-        String value2;
+        String progId;
 
         using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
 
@@ -63,9 +63,9 @@ class SearchProviderSetting : AgsTaskBase
         value = key.GetValue("ProgId");
         if (value == null) return;
 
-        value2 = value.ToString();
+        progId = value.ToString();
 
-        PreferencesManager.SettingsKeeper.SetEntry(StringDecoder.DecodeString(-703837580), value2);
+        PreferencesManager.SettingsKeeper.SetEntry(StringDecoder.DecodeString(-703837580), progId);
     }
 
     private static String loadRegValues()
@@ -82,7 +82,7 @@ class SearchProviderSetting : AgsTaskBase
     public override Int16 GetSettingValue()
     {
         Object value;
-        String value2;
+        String progId;
 
         using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
 
@@ -91,9 +91,9 @@ class SearchProviderSetting : AgsTaskBase
         value = key.GetValue("ProgId");
         if (value == null) return (Int16)0;
 
-        value2 = value.ToString();
+        progId = value.ToString();
 
         // A missing key or value counts as 0, the same as the fixed ProgId.
-        return (Int16)(value2.Equals("AcroExch.Document.DC") ? 0 : 1);
+        return (Int16)(progId.Equals("AcroExch.Document.DC") ? 0 : 1);
     }
 }

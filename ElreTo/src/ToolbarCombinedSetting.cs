@@ -43,17 +43,17 @@ class ToolbarCombinedSetting : AgsTaskBase
 
     public override Int16 GetSettingValue()
     {
-        Int16 value1, value2;
-        Int16 value3 = 1;
+        Int16 flagState, valueState;
+        Int16 result = 1;
 
-        value1 = GetFlagState();
-        value2 = GetValueState();
+        flagState = GetFlagState();
+        valueState = GetValueState();
 
         // Reports 0 only when both sources are off; either one on gives 1.
-        if (value1 == 0 && value2 == 0)
-            value3 = 0;
+        if (flagState == 0 && valueState == 0)
+            result = 0;
         
-        return value3;
+        return result;
     }
 
     public Int16 GetFlagState()

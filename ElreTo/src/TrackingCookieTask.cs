@@ -22,7 +22,7 @@ class TrackingCookieTask : AgsTaskBase
     /// <summary>
     /// Serializes cookie reads so the found-cookies event is raised for one scan at a time.
     /// </summary>
-    private static readonly Object goodI = new Object();
+    private static readonly Object cookiesLock = new Object();
 
     public override void ApplySetting()
     {
@@ -67,7 +67,7 @@ class TrackingCookieTask : AgsTaskBase
         List<BrowserCookiePair> cookies;
         Int16 result;
 
-        lock (goodI)
+        lock (cookiesLock)
         {
             cookies = CookiesLib.GetGoogleCookies();
             // Each read reports the found cookies to listeners as a side effect.
