@@ -106,7 +106,7 @@ sealed class BrowserUpdateTask : AgsTaskBase
         {
             Commons.Helper.Logger.LogException(e);
             // A read error reports 0.
-            return (short)0;
+            return 0;
         }
     }
 

@@ -188,7 +188,7 @@ sealed class CookieManagementTask : AgsTaskBase
             Commons.Helper.Logger.LogException(e);
         }
         // Reached only after all tries fail, and it reports that a change is needed.
-        return (short)6;
+        return 6;
     }
 
     public void ShowCookieManager()

@@ -78,8 +78,8 @@ sealed class EarthCacheTask : AgsTaskBase
     {
         // The presence of any one of the four files reports 6.
         if(File.Exists(tempFile_1) || File.Exists(tempFile_2) || File.Exists(tempFile_3) || File.Exists(tempFile_4))
-            return (short)6;
+            return 6;
 
-        return (short)5;
+        return 5;
     }
 }

@@ -60,10 +60,10 @@ class EarthRegistrySetting : AgsTaskBase
         using RegistryKey key = Registry.CurrentUser.OpenSubKey(StringDecoder.DecodeString(-703837730));
 
         // A missing key or value reads as 0, the same as the status-0 string.
-        if (key == null) return (Int16)0;
+        if (key == null) return 0;
 
         value = key.GetValue(StringDecoder.DecodeString(-703837818));
-        if (value == null) return (Int16)0;
+        if (value == null) return 0;
 
         text = value.ToString();
 

@@ -81,11 +81,11 @@ sealed class GoogleDesktopStatusTask : AgsTaskBase
                 if (alternativeInstalledKey == null)
                 {
                     Commons.Helper.Logger.LogError("no installed key value is null ");
-                    return (short)4;
+                    return 4;
                 }
                 else
                 {
-                    return (short)0;
+                    return 0;
                 }
             }
             else
@@ -94,7 +94,7 @@ sealed class GoogleDesktopStatusTask : AgsTaskBase
                 if (ssdInstalledValue == null)
                 {
                     Commons.Helper.Logger.LogError("no installed key value is null ");
-                    return (short)4;
+                    return 4;
                 }
                 else
                 {
@@ -108,7 +108,7 @@ sealed class GoogleDesktopStatusTask : AgsTaskBase
         {
             Commons.Helper.Logger.LogException(e);
             // A registry error is reported as 4 rather than passed on.
-            return (short)4;
+            return 4;
         }
     }
 }

@@ -102,14 +102,14 @@ sealed class PicasaCacheTask : AgsTaskBase
                 if (CalculateCacheSize(cacheFolder) > 10.0)
                 {
                     // Returns 6 as soon as the first folder is found over the limit.
-                    return (short)6;
+                    return 6;
                 }
             }
         }
 
         // no cahefolder bigger than the specified size has been found,
         // so return not need to change
-        return (short)5;
+        return 5;
     }
 
     /// <summary>

@@ -51,10 +51,10 @@ class RegistryFlagSetting : AgsTaskBase
 
         // 4 means the key or value is absent, which never equals 0 or 1. So a missing key always
         // proceeds to the write and then hits the null-key return.
-        if (key == null) return (Int16)4;
+        if (key == null) return 4;
 
         value = key.GetValue("state");
-        if (value == null) return (Int16)4;
+        if (value == null) return 4;
 
         text = value.ToString();
 

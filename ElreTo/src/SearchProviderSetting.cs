@@ -86,10 +86,10 @@ class SearchProviderSetting : AgsTaskBase
 
         using RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
 
-        if (key == null) return (Int16)0;
+        if (key == null) return 0;
 
         value = key.GetValue("ProgId");
-        if (value == null) return (Int16)0;
+        if (value == null) return 0;
 
         progId = value.ToString();
 

@@ -107,7 +107,7 @@ sealed class UpdateServiceTask : AgsTaskBase
             if (gupKey == null)
             {
                 // A missing key or a missing "PCD" value reports 0, the same result as an error.
-                return (short)0;
+                return 0;
             }
 
             Object preFered = gupKey.GetValue("PCD");
@@ -115,7 +115,7 @@ sealed class UpdateServiceTask : AgsTaskBase
 
             if (preFered == null)
             {
-                return (short)0;
+                return 0;
             }
 
             string ssdState = preFered.ToString();
@@ -126,7 +126,7 @@ sealed class UpdateServiceTask : AgsTaskBase
         catch (Exception e)
         {
             Commons.Helper.Logger.LogException(e);
-            return (short)0;
+            return 0;
         }
     }
 }

@@ -107,6 +107,6 @@ sealed class YoutubeCookieTask : AgsTaskBase
             }
         }
         // When every try fails, 4 (not available) is returned, so a failed read never counts as clean.
-        return (short)4;
+        return 4;
     }
 }
