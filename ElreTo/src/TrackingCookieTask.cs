@@ -41,8 +41,7 @@ class TrackingCookieTask : AgsTaskBase
                     return;
                 }
 
-                Int16 requested = status;
-                if (requested == 5)
+                if (status == 5)
                 {
                     DeleteCookies();
                 }
